@@ -14,19 +14,19 @@ namespace MyOPAC
 {
     public class pscsetting
     {
-        public static string _libconnectService = "http://opac.library-vendor.example/libconnect.asmx";
+        public static string _libconnectService = global::MyOPAC.Properties.Settings.Default.MyOPAC_libconnect_libconnect;
         public static string _libconnectAuthenCode = "<LIBCONNECT_AUTH_CODE>";
         public static string _readerAuthenCode = "<READER_AUTH_CODE>";
-        public static string _checkConnectionUrl = "www.google.com.vn";
+        public static string _checkConnectionUrl = global::MyOPAC.Properties.Settings.Default.CheckConnectionUrl;
         public static string _licenseProduct = "<LICENSE_PRODUCT_ID>";
         public static Readers _currentReader = new Readers();
 
         [DllImport("wininet.dll")]
         private static extern bool InternetGetConnectedState(out int Description, int ReservedValue);
 
-        public static libconnect GetServerService()
+        public static MyOPAC.libconnect.libconnect GetServerService()
         {
-            libconnect _service = new libconnect();
+            MyOPAC.libconnect.libconnect _service = new MyOPAC.libconnect.libconnect();
             _service.Credentials = CredentialCache.DefaultCredentials;
             _service.Url = _libconnectService;
             return _service;

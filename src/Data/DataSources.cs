@@ -9,7 +9,6 @@ using System.Xml;
 using PDFViewer;
 
 using MyOPAC.Data;
-using MyOPAC.Helper;
 using MyOPAC.Properties;
 
 namespace MyOPAC.Data

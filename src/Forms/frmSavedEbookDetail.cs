@@ -526,7 +526,7 @@ namespace MyOPAC.Forms
                     // The confirmation question is asked only when AllowRead is true. Otherwise
                     // the return goes ahead without a prompt. A record whose ID is 0 is ignored by
                     // the check above.
-                    if (frmSavedEbookDetail.me._docInfo.AllowRead && PscMessage.ShowQuestion("Xác nhận trả tài liệu này ?") == MsgResult.No) return;
+                    if (frmSavedEbookDetail.me._docInfo.AllowRead && ValriviaMessage.ShowQuestion("Xác nhận trả tài liệu này ?") == MsgResult.No) return;
                     // The return itself runs inside frmDataProcess, which is shown modally.
                     // Success is judged only by its _submit flag after the dialog closes.
                     frmDataProcess _dframe = new frmDataProcess();
@@ -536,7 +536,7 @@ namespace MyOPAC.Forms
                     _dframe.ShowDialog();
                     if (_dframe._submit)
                     {
-                        PscMessage.ShowSuccess("Trả sách thành công...");
+                        ValriviaMessage.ShowSuccess("Trả sách thành công...");
                         // _status is set before any close so that whoever opened this form can
                         // read "returned" or "read" after it closes.
                         frmSavedEbookDetail.me._status = "returned";

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using MyOPAC.Forms;
 using MyOPAC.Data;
-using PSC.Base;
 
 using System.Data;
 
@@ -189,7 +188,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     // A warning can appear even when the login succeeds, because it depends only
                     // on _errorMessage being non-empty.
                     if (frm._errorMessage != string.Empty)
-                        PscMessage.ShowWarning(frm._errorMessage);
+                        ValriviaMessage.ShowWarning(frm._errorMessage);
 
                     // The view changes to main only when the request reports success. Otherwise
                     // the login page stays.
@@ -213,7 +212,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     DataRow[] rs = OPAC_GetTable(SearchTable.ListLibraries).Select("LibraryID=" + libraryId.ToString());
                     // An id missing from the cached library list leaves all settings untouched.
                     if (rs.Length == 0) {
-                        PscMessage.ShowWarning("Không chọn được thư viện này!");
+                        ValriviaMessage.ShowWarning("Không chọn được thư viện này!");
                         return;
                     }
                     // All five library settings are saved before the login page is drawn, so the
@@ -240,7 +239,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     // Only 0 (log out at once) or 1 (ask first, and log out on Yes) act. Any other
                     // value does nothing.
                     if (askFirst == 0 ||
-                        (askFirst == 1 && PscMessage.ShowQuestionNo("Xác nhận thoát tài khoản ?") == MsgResult.Yes)) {
+                        (askFirst == 1 && ValriviaMessage.ShowQuestionNo("Xác nhận thoát tài khoản ?") == MsgResult.Yes)) {
 
                         // Blanking the stored reader fields is what ends the session. No server
                         // call is made here.
@@ -278,9 +277,9 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm.CallMethod("ebookcirculation_Search");
                     frm.ShowDialog();
                     // On failure only the message is shown, and the table stays empty.
-                    if (!frm._submit) PscMessage.ShowWarning(frm._errorMessage);
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else if (frm._dtData1.Rows.Count == 0) {
-                        PscMessage.ShowWarning("Không tìm thấy tài liệu nào!");
+                        ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
                     } else {
                         OPAC_SetTable(SearchTable.EbookCirculation, frm._dtData1);
                         OPAC_SetIntValue(SearchItem.EbookCirculation_TotalRecords, frm._num3);                        
@@ -308,9 +307,9 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("EbookCirculation_YourBooks");
                     frm.ShowDialog();
-                    if (!frm._submit) PscMessage.ShowWarning(frm._errorMessage);
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else if (frm._dtData1.Rows.Count == 0) {
-                        PscMessage.ShowWarning("Không tìm thấy tài liệu nào!");
+                        ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
                     } else {
                         OPAC_SetTable(SearchTable.EbookCirculation, frm._dtData1);
                         OPAC_SetIntValue(SearchItem.EbookCirculation_TotalRecords, frm._num3); 
@@ -335,7 +334,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("ebookcirculation_Search");
                     frm.ShowDialog();
-                    if (!frm._submit) PscMessage.ShowWarning(frm._errorMessage);
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {                        
                         // New rows are merged into the stored table. Drawing starts at the old
                         // count, the index of the first new row.
@@ -361,7 +360,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("EbookCirculation_YourBooks");
                     frm.ShowDialog();
-                    if (!frm._submit) PscMessage.ShowWarning(frm._errorMessage);
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_GetTable(SearchTable.EbookCirculation).Merge(frm._dtData1);
                         me.ReDrawEbookCirculationContent(CountExisted);
@@ -421,9 +420,9 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                         frm2._num6 = 0;
                         frm2.CallMethod("SearchBook_Search");
                         frm2.ShowDialog();
-                        if (!frm2._submit) PscMessage.ShowWarning(frm2._errorMessage);
+                        if (!frm2._submit) ValriviaMessage.ShowWarning(frm2._errorMessage);
                         else if (frm2._dtData1.Rows.Count == 0) {
-                            PscMessage.ShowWarning("Không tìm thấy tài liệu nào!");
+                            ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
                         } else {
                             OPAC_SetTable(SearchTable.SearchBook, frm2._dtData1);
                             OPAC_SetIntValue(SearchItem.SearchBook_TotalRecords, frm2._num6);
@@ -466,11 +465,81 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 frm._num6 = OPAC_GetIntValue(SearchItem.SearchBook_TotalRecords);
                 frm.CallMethod("SearchBook_Search");
                 frm.ShowDialog();
-                if (!frm._submit) PscMessage.ShowWarning(frm._errorMessage);
+                if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                 else {
                     // Rows are appended, and redrawing starts at the first newly added index.
                     OPAC_GetTable(SearchTable.SearchBook).Merge(frm._dtData1);
                     me.ReDrawSearchBookContent(CountExisted);
+                }
+            }
+            /// <summary>
+            /// Tìm kiếm luận văn - luận án
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SearchThesis_Search() {
+                try {
+                    frmSearchBook frm = new frmSearchBook();
+                    frm.LoadContentForSearchThesis();
+                    frm.ShowDialog();
+                    OPAC_SetIntValue(SearchItem.SearchThesis_TotalRecords, 0);
+                    if (frm._submit) {
+                        frmDataProcess frm2 = new frmDataProcess();
+                        frm2._str1 = SearchThesis_SearchWord();
+                        frm2._str2 = OPAC_GetStringValue(SearchItem.SearchThesis_Sort);
+                        frm2._num1 = OPAC_GetIntValue(SearchItem.SearchThesis_RecordGroupID);
+                        frm2._num2 = OPAC_GetIntValue(SearchItem.SearchThesis_InventoryId);
+                        frm2._num3 = OPAC_GetIntValue(SearchItem.SearchThesis_SearchEbook);
+                        frm2._num4 = 0;
+                        frm2._num5 = OPAC_GetIntValue(SearchItem.DefaultSearchCountPerPage);
+                        frm2._num6 = 0;
+                        frm2.CallMethod("SearchThesis_Search");
+                        frm2.ShowDialog();
+                        if (!frm2._submit) ValriviaMessage.ShowWarning(frm2._errorMessage);
+                        else if (frm2._dtData1.Rows.Count == 0) {
+                            ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
+                        } else {
+                            OPAC_SetTable(SearchTable.SearchThesis, frm2._dtData1);
+                            OPAC_SetIntValue(SearchItem.SearchThesis_TotalRecords, frm2._num6);
+                            me.ReDrawSearchThesisContent(0);
+                        }
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Điều kiện tìm luận văn, ghép như SearchBook_Search
+            /// </summary>
+            string SearchThesis_SearchWord() {
+                String SearchWord = string.Empty;
+                if (OPAC_GetStringValue(SearchItem.SearchThesis_Title) != string.Empty)
+                    SearchWord += (SearchWord == "" ? "" : "#and#") + @"title#word_list#" + OPAC_GetStringValue(SearchItem.SearchThesis_Title);
+                if (OPAC_GetStringValue(SearchItem.SearchThesis_Author) != string.Empty)
+                    SearchWord += (SearchWord == "" ? "" : "#and#") + @"author#word_list#" + OPAC_GetStringValue(SearchItem.SearchThesis_Author);
+                if (OPAC_GetStringValue(SearchItem.SearchThesis_Subject) != string.Empty)
+                    SearchWord += (SearchWord == "" ? "" : "#and#") + @"subject#word_list#" + OPAC_GetStringValue(SearchItem.SearchThesis_Subject);
+                if (OPAC_GetStringValue(SearchItem.SearchThesis_PublishYear) != string.Empty)
+                    SearchWord += (SearchWord == "" ? "" : "#and#") + @"date_publication#word_list#" + OPAC_GetStringValue(SearchItem.SearchThesis_PublishYear);
+                if (OPAC_GetStringValue(SearchItem.SearchThesis_Dewey) != string.Empty)
+                    SearchWord += (SearchWord == "" ? "" : "#and#") + @"classification_dewey#word_list#" + OPAC_GetStringValue(SearchItem.SearchThesis_Dewey);
+                return SearchWord;
+            }
+            /// <summary>
+            /// Danh mục báo - tạp chí theo loại đã chọn (0 = tất cả)
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_GetList() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = OPAC_GetIntValue(SearchItem.Magazines_Types);
+                    frm.CallMethod("Magazines_GetList");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.Magazines_List, frm._dtData1);
+                        me.ReDrawMagazinesContent_List();
+                        me.ReDrawMagazinesFooter_List();
+                    }
+                } catch {
                 }
             }
             /// <summary>

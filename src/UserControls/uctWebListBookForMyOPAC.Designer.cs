@@ -29,7 +29,7 @@ namespace MyOPAC.UserControls
                 #endregion
 
                 #region Content
-                DataTable dt = this.OPAC_GetTable(SearchTable.Magazines_List);
+                DataTable dt = OPAC_GetTable(SearchTable.Magazines_List);
 
                 html += "<div class='loaisach'><div class='loaisach'>";
 
@@ -106,7 +106,7 @@ namespace MyOPAC.UserControls
                 #endregion
 
                 #region Content
-                DataTable dt = this.OPAC_GetTable(SearchTable.Magazines_Numbers);
+                DataTable dt = OPAC_GetTable(SearchTable.Magazines_Numbers);
 
                 html += "<div class='loaisach'><div class='loaisach'>";
 
@@ -172,10 +172,10 @@ namespace MyOPAC.UserControls
             try
             {
                 string magtypeName = "Tất cả";
-                int magazineType = this.OPAC_GetIntValue(SearchItem.Magazines_Types);
+                int magazineType = OPAC_GetIntValue(SearchItem.Magazines_Types);
                 if (magazineType > 0)
                 {
-                    DataTable dtMagType = this.OPAC_GetTable(SearchTable.Magazines_Types);
+                    DataTable dtMagType = OPAC_GetTable(SearchTable.Magazines_Types);
                     if (dtMagType.Rows.Count > 0)
                     {
                         DataRow[] rowsMT = dtMagType.Select("MagazineTypeID=" + magazineType.ToString());
@@ -230,7 +230,7 @@ namespace MyOPAC.UserControls
         {
             try
             {
-                int magazineyear = this.OPAC_GetIntValue(SearchItem.Magazines_Year);
+                int magazineyear = OPAC_GetIntValue(SearchItem.Magazines_Year);
 
                 return "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">" +
                        "\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />" +
@@ -354,7 +354,7 @@ namespace MyOPAC.UserControls
             {
                 html = string.Empty;
 
-                DataTable dt = this.OPAC_GetTable(SearchTable.LibInfo_Campus);
+                DataTable dt = OPAC_GetTable(SearchTable.LibInfo_Campus);
 
                 html += "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">";
                 html += "\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />";
@@ -392,7 +392,7 @@ namespace MyOPAC.UserControls
             {
                 html = string.Empty;
 
-                DataTable dt = this.OPAC_GetTable(SearchTable.LibInfo_Inventories);
+                DataTable dt = OPAC_GetTable(SearchTable.LibInfo_Inventories);
 
                 html += "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">";
                 html += "\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />";
@@ -554,8 +554,8 @@ namespace MyOPAC.UserControls
                     int p = 0;
 
                     string sortby = "ID desc";
-                    if (this.OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("title")) sortby = "Title";
-                    else if (this.OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("author")) sortby = "Author";
+                    if (OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("title")) sortby = "Title";
+                    else if (OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("author")) sortby = "Author";
 
                     DataView dv = new DataView(dt);
                     dv.Sort = sortby;
@@ -616,8 +616,8 @@ namespace MyOPAC.UserControls
             try
             {
                 string sortText = "Mới nhất";
-                if (this.OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("title")) sortText = "Nhan đề";
-                else if (this.OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("author")) sortText = "Tác giả";
+                if (OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("title")) sortText = "Nhan đề";
+                else if (OPAC_GetStringValue(SearchItem.SavedBooks_Sort).Equals("author")) sortText = "Tác giả";
  
                 html = "";
                 html += "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">";

@@ -5,11 +5,7 @@ using MyOPAC.Data;
 using System.Data;
 using System.Collections;
 using MyOPAC.UserControls;
-using MyOPAC.Controls;
-using MyOPAC.Classes;
-using MyOPAC.Objects;
 using System.Threading;
-using MyOPAC.Resource;
 
 namespace MyOPAC.UserControls
 {
@@ -301,7 +297,7 @@ namespace MyOPAC.UserControls
             {
                 // Any failure while rendering is shown to the user as a message and not thrown on,
                 // so the control stays usable.
-                PscMessage.ShowError(ex.Message);
+                ValriviaMessage.ShowError(ex.Message);
             }
         }
 

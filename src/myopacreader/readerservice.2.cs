@@ -1,6 +1,50 @@
 namespace MyOPAC.myopacreader {
     public partial class readerservice {
         
+        private Thesis_GetRecordGroups1CompletedEventHandler ai;
+        
+        private Thesis_GetInventoriesCompletedEventHandler aj;
+        
+        private Thesis_GetInventories1CompletedEventHandler ak;
+        
+        private Thesis_SearchCompletedEventHandler al;
+        
+        private Thesis_Search1CompletedEventHandler am;
+        
+        private BookDownloadCompletedEventHandler an;
+        
+        private DownloadBookCompletedEventHandler ao;
+        
+        private DownloadBook1CompletedEventHandler ap;
+        
+        private RemoveDownloadFileCompletedEventHandler aq;
+        
+        private ReturnBookCompletedEventHandler ar;
+        
+        private Magazines_GetTypesCompletedEventHandler at;
+        
+        private Magazines_GetTypes1CompletedEventHandler au;
+        
+        private Magazines_GetListCompletedEventHandler av;
+        
+        private Magazines_GetList1CompletedEventHandler aw;
+        
+        private Magazines_GetYearsCompletedEventHandler ax;
+        
+        private Magazines_GetYears1CompletedEventHandler ay;
+        
+        private Magazines_GetNumbersCompletedEventHandler az;
+        
+        private Magazines_GetNumbers1CompletedEventHandler ba;
+        
+        private ILS_GetTypeOfDatabasesCompletedEventHandler bb;
+        
+        private ILS_GetTypeOfDatabases1CompletedEventHandler bc;
+        
+        private ILS_GetDatabasesCompletedEventHandler bd;
+        
+        private ILS_GetDatabases1CompletedEventHandler be;
+        
         /// <remarks/>
         public event Thesis_GetRecordGroups1CompletedEventHandler Thesis_GetRecordGroups1Completed {
             // Each event stores its handlers in its own private delegate field, so that field must
