@@ -11,7 +11,7 @@ namespace MyOPAC.Tests
     /// </summary>
     public static class App
     {
-        public const string Stub = "http://127.0.0.1:18080/";
+        public static readonly string Stub = System.Environment.GetEnvironmentVariable("MYOPAC_STUB") ?? "http://127.0.0.1:18080/";
 
         public static frmMain Start(bool fresh)
         {

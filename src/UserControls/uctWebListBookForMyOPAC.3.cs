@@ -67,10 +67,10 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     if (OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords) > 0 && dtData.Rows.Count < OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords))
                     {
                         html += "<div class='tt_sach' id='pnNextRecords'>";
-                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.EbookCirculation_SearchNext()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
+                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external." + (OPAC_GetIntValue(SearchItem.EbookCirculation_Mode) == 0 ? "EbookCirculation_YourBookNext" : "EbookCirculation_SearchNext") + "()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
                         // The counter shows loaded rows against the total. Example: 20 rows of 57
                         // shows "Hiển thị 20/57 kết quả."
-                        html += "  <div class='name_sach'>    <a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.EbookCirculation_SearchNext()'>Hiển thị " + dtData.Rows.Count.ToString() + "/" + OPAC_GetStringValue(SearchItem.EbookCirculation_TotalRecords) + " kết quả.<br/>[Xem tiếp]</a>";
+                        html += "  <div class='name_sach'>    <a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external." + (OPAC_GetIntValue(SearchItem.EbookCirculation_Mode) == 0 ? "EbookCirculation_YourBookNext" : "EbookCirculation_SearchNext") + "()'>Hiển thị " + dtData.Rows.Count.ToString() + "/" + OPAC_GetStringValue(SearchItem.EbookCirculation_TotalRecords) + " kết quả.<br/>[Xem tiếp]</a>";
                         html += "  </div>";
                         // This end marker bounds the panel that ReDrawEbookCirculationContent
                         // later replaces, so it must follow the panel exactly as written here.
@@ -128,8 +128,8 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     if (OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords) > 0 && dtData.Rows.Count < OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords))
                     {
                         html += "<div class='tt_sach' id='pnNextRecords'>";
-                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.EbookCirculation_SearchNext()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
-                        html += "  <div class='name_sach'>    <a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external." + (OPAC_GetIntValue(SearchItem.EbookCirculation_Mode) == 0 ? "EbookCirculation_SearchNext" : "EbookCirculation_SearchNext") + "()'>Hiển thị " + dtData.Rows.Count.ToString() + "/" + OPAC_GetStringValue(SearchItem.EbookCirculation_TotalRecords) + " kết quả.<br/>[Xem tiếp]</a>";
+                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external." + (OPAC_GetIntValue(SearchItem.EbookCirculation_Mode) == 0 ? "EbookCirculation_YourBookNext" : "EbookCirculation_SearchNext") + "()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
+                        html += "  <div class='name_sach'>    <a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external." + (OPAC_GetIntValue(SearchItem.EbookCirculation_Mode) == 0 ? "EbookCirculation_YourBookNext" : "EbookCirculation_SearchNext") + "()'>Hiển thị " + dtData.Rows.Count.ToString() + "/" + OPAC_GetStringValue(SearchItem.EbookCirculation_TotalRecords) + " kết quả.<br/>[Xem tiếp]</a>";
                         html += "  </div>";
                         html += "</div>";
                     }
@@ -566,7 +566,7 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     if (OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords) > 0 && dtData.Rows.Count < OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords))
                     {
                         html += "<div class='tt_sach' id='pnNextRecords'>";
-                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.SearchBook_SearchNext()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
+                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.SearchThesis_SearchNext()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
                         html += "  <div class='name_sach'>    <a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.SearchThesis_SearchNext()'>Hiển thị " + dtData.Rows.Count.ToString() + "/" + OPAC_GetStringValue(SearchItem.SearchThesis_TotalRecords) + " kết quả.<br/>[Xem tiếp]</a>";
                         html += "  </div>";
                         // The end marker bounds the panel that ReDrawSearchThesisContent replaces.
@@ -614,7 +614,7 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     if (OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords) > 0 && dtData.Rows.Count < OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords))
                     {
                         html += "<div class='tt_sach' id='pnNextRecords'>";
-                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.SearchBook_SearchNext()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
+                        html = html + "  <div class='img_sach'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.SearchThesis_SearchNext()'><img style='width:75px;height:35px;' src='file:///" + Application.StartupPath + @"\layout\nextarrow.png' /></a></div>";
                         html += "  <div class='name_sach'>    <a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#ea0000;' onclick='window.external.SearchThesis_SearchNext()'>Hiển thị " + dtData.Rows.Count.ToString() + "/" + OPAC_GetStringValue(SearchItem.SearchThesis_TotalRecords) + " kết quả.<br/>[Xem tiếp]</a>";
                         html += "  </div>";
                         html += "</div>";
