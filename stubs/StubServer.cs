@@ -203,7 +203,13 @@ static class StubServer
     static IEnumerable<string> Split(string s, char c) { return s.Split(new[] { c }, StringSplitOptions.RemoveEmptyEntries); }
 
     static Row Reader(int id) { return T("Reader").FirstOrDefault(r => r.I("ReaderID") == id) ?? throw new Fail("Không tìm thấy bạn đọc có mã " + id + "!"); }
-    static Row Rec(int id) { return T("Record").FirstOrDefault(r => r.I("ID") == id) ?? throw new Fail("Không tìm thấy tài liệu có mã " + id + "!"); }
+    static Row Rec(int id)
+    {
+        var r = T("Record").FirstOrDefault(x => x.I("ID") == id) ?? throw new Fail("Không tìm thấy tài liệu có mã " + id + "!");
+        // A record whose data marks a Fault plays a server fault: the answer carries the [ERROR] marker.
+        if (r["Fault"] != "") throw new InvalidOperationException(r["Fault"]);
+        return r;
+    }
     static Row Grp(Row r) { return T("Group").FirstOrDefault(g => g["ID"] == r["Group"]) ?? new Row(); }
     static IEnumerable<string[]> Copies(Row r) { return Split(r["Copies"], ' ').Select(s => s.Split('@')); } // CopyID@InventoryID
     static IEnumerable<string[]> Files(Row r) { return Split(r["Files"], ' ').Select(s => s.Split(':')); }   // RecordDocumentID:FileName

@@ -29,17 +29,29 @@ namespace MyOPAC.Tests
             return frm;
         }
 
+        /// <summary>
+        /// Chooses library 1 and signs in as the stand-in's reader BD001, as the pages do.
+        /// </summary>
+        public static uctWebListBookForMyOPAC.ScriptManager SignIn(frmMain frm)
+        {
+            uctWebListBookForMyOPAC.ScriptManager script = Script(frm);
+            script.SelectLibrary();
+            script.LoginWithLibrary(1);
+            script.ReaderLogin("BD001", "123456");
+            return script;
+        }
+
         public static uctWebListBookForMyOPAC.ScriptManager Script(frmMain frm)
         {
             return new uctWebListBookForMyOPAC.ScriptManager(frm.uctMain);
         }
 
         /// <summary>
-        /// The HTML that the control's draw method gives for its page (Mono's WebBrowser keeps none).
+        /// The HTML that the control's draw method gives for its page (Mono's WebBrowser keeps none), decoded.
         /// </summary>
         public static string Page(frmMain frm, string drawMethod)
         {
-            return (string)typeof(uctWebListBookForMyOPAC).GetMethod(drawMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm.uctMain, null);
+            return System.Net.WebUtility.HtmlDecode((string)typeof(uctWebListBookForMyOPAC).GetMethod(drawMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm.uctMain, null));
         }
     }
 }
