@@ -16,6 +16,8 @@ namespace MyOPAC.Tests
     {
         public readonly List<string> Messages = new List<string>();
         public string Answer = "Không";
+        /// <summary>Opens a message box's error list (its view-errors button) before answering.</summary>
+        public bool ViewErrors;
         /// <summary>Called once for any other form that is shown modally (detail forms, search form).</summary>
         public Action<Form> OnForm;
         private readonly HashSet<Form> _seen = new HashSet<Form>();
@@ -39,8 +41,10 @@ namespace MyOPAC.Tests
                     string text = ((Control)Field(f, "rtxt_MessageContent")).Text;
                     lock (Messages) Messages.Add(text);
                     string answer = Answer;
+                    bool viewErrors = ViewErrors;
                     f.BeginInvoke((MethodInvoker)delegate
                     {
+                        if (viewErrors) ((Button)f.Controls.Find("btn_ViewError", true)[0]).PerformClick();
                         Button b = f.Controls.Find("btn_Command2", true).Concat(f.Controls.Find("btn_Command3", true)).Cast<Button>()
                             .FirstOrDefault(x => x.Visible && x.Text == answer) ?? (Button)f.Controls.Find("btn_Command3", true)[0];
                         b.PerformClick();
@@ -49,7 +53,11 @@ namespace MyOPAC.Tests
                 else if (OnForm != null)
                 {
                     Action<Form> on = OnForm;
-                    f.BeginInvoke((MethodInvoker)delegate { on(f); });
+                    f.BeginInvoke((MethodInvoker)delegate
+                    {
+                        try { on(f); }
+                        catch (Exception e) { lock (Messages) Messages.Add("test error: " + e); f.Close(); }
+                    });
                 }
             }
         }
