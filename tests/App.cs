@@ -35,6 +35,18 @@ namespace MyOPAC.Tests
         }
 
         /// <summary>
+        /// Signs BD001 in to library 1 through the calls the select-library and login pages make.
+        /// </summary>
+        public static uctWebListBookForMyOPAC.ScriptManager SignIn(frmMain frm)
+        {
+            uctWebListBookForMyOPAC.ScriptManager script = Script(frm);
+            script.SelectLibrary();
+            script.LoginWithLibrary(1);
+            script.ReaderLogin("BD001", "123456");
+            return script;
+        }
+
+        /// <summary>
         /// The HTML that the control's draw method gives for its page (Mono's WebBrowser keeps none).
         /// </summary>
         public static string Page(frmMain frm, string drawMethod)

@@ -507,6 +507,32 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 }
             }
             /// <summary>
+            /// Tìm kiếm thêm luận văn - luận án
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SearchThesis_SearchNext() {
+                try {
+                    int CountExisted = OPAC_GetTable(SearchTable.SearchThesis).Rows.Count;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._str1 = SearchThesis_SearchWord();
+                    frm._str2 = OPAC_GetStringValue(SearchItem.SearchThesis_Sort);
+                    frm._num1 = OPAC_GetIntValue(SearchItem.SearchThesis_RecordGroupID);
+                    frm._num2 = OPAC_GetIntValue(SearchItem.SearchThesis_InventoryId);
+                    frm._num3 = OPAC_GetIntValue(SearchItem.SearchThesis_SearchEbook);
+                    frm._num4 = CountExisted;
+                    frm._num5 = OPAC_GetIntValue(SearchItem.DefaultSearchCountPerPage);
+                    frm._num6 = OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords);
+                    frm.CallMethod("SearchThesis_Search");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_GetTable(SearchTable.SearchThesis).Merge(frm._dtData1);
+                        me.ReDrawSearchThesisContent(CountExisted);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
             /// Điều kiện tìm luận văn, ghép như SearchBook_Search
             /// </summary>
             string SearchThesis_SearchWord() {
