@@ -569,6 +569,50 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 }
             }
             /// <summary>
+            /// Danh sách cơ sở của thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void LibInfo_Campus() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("LibInfo_Campus");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.LibInfo_Campus, frm._dtData1);
+                        me.ReDrawLibInfoContent(2);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách kho tài liệu của thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void LibInfo_Inventories() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("LibInfo_Inventories");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.LibInfo_Inventories, frm._dtData1);
+                        me.ReDrawLibInfoContent(3);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Quay về trang thông tin thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void LibInfo_Reload() {
+                try {
+                    me.ReDrawLibInfoContent(1);
+                } catch {
+                }
+            }
+            /// <summary>
             /// Xem chi tiết tài liệu sách bìa cứng/bìa mềm
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
