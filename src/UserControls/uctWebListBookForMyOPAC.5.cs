@@ -569,6 +569,109 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 }
             }
             /// <summary>
+            /// Danh mục báo - tạp chí của tất cả các loại
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_GetAll() {
+                try {
+                    OPAC_SetIntValue(SearchItem.Magazines_Types, 0);
+                    this.Magazines_GetList();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Chọn loại báo - tạp chí
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_SelectType() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("Magazines_GetTypes");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.Magazines_Types, frm._dtData1);
+                        me.cms_MagazineTypes.Items.Clear();
+                        me.cms_MagazineTypes.Items.Add("Tất cả", null, delegate { this.Magazines_GetAll(); });
+                        foreach (DataRow row in frm._dtData1.Rows) {
+                            int typeId = Convert.ToInt32(row["MagazineTypeID"].ToString());
+                            me.cms_MagazineTypes.Items.Add(row["MagazineTypeName"].ToString(), null, delegate {
+                                OPAC_SetIntValue(SearchItem.Magazines_Types, typeId);
+                                this.Magazines_GetList();
+                            });
+                        }
+                        me.cms_MagazineTypes.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách năm phát hành của báo - tạp chí, mở ngay năm mới nhất
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_GetYears(int magazineId) {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = magazineId;
+                    frm.CallMethod("Magazines_GetYears");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        me.cms_MagazineYears.Items.Clear();
+                        DataView dv = new DataView(frm._dtData1);
+                        dv.Sort = "Year desc";
+                        foreach (DataRowView row in dv) {
+                            int year = Convert.ToInt32(row["Year"].ToString());
+                            me.cms_MagazineYears.Items.Add(year.ToString(), null, delegate { this.Magazines_GetNumbers(magazineId, year); });
+                        }
+                        if (dv.Count > 0)
+                            this.Magazines_GetNumbers(magazineId, Convert.ToInt32(dv[0]["Year"].ToString()));
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách số báo của một năm
+            /// </summary>
+            void Magazines_GetNumbers(int magazineId, int year) {
+                try {
+                    OPAC_SetIntValue(SearchItem.Magazines_Year, year);
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = magazineId;
+                    frm._num2 = year;
+                    frm.CallMethod("Magazines_GetNumbers");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.Magazines_Numbers, frm._dtData1);
+                        me.ReDrawMagazinesContent_Numbers();
+                        me.ReDrawMagazinesFooter_Years();
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Chọn năm phát hành
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_SelectYear() {
+                try {
+                    me.cms_MagazineYears.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Quay về danh mục báo - tạp chí
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_ReloadList() {
+                try {
+                    me.ReDrawMagazinesContent_List();
+                    me.ReDrawMagazinesFooter_List();
+                } catch {
+                }
+            }
+            /// <summary>
             /// Danh sách cơ sở của thư viện
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
