@@ -724,6 +724,37 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 frm.LoadData(recordId);
                 frm.ShowDialog();
             }
+            /// <summary>
+            /// Tải lại danh sách sách đã lưu
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedBooks_Reload() {
+                try {
+                    me.ReDrawSavedBooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Chọn cách sắp xếp sách đã lưu, tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedBooks_Sort() {
+                try {
+                    me.cms_SavedBookSort.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xóa sách đã lưu
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedBook_Delete(int id) {
+                try {
+                    SavedBooks.Delete(id);
+                    me.ReDrawSavedBooksContent();
+                } catch {
+                }
+            }
         }
         #endregion
 
