@@ -540,9 +540,8 @@ namespace MyOPAC.Forms
                         // _status is set before any close so that whoever opened this form can
                         // read "returned" or "read" after it closes.
                         frmSavedEbookDetail.me._status = "returned";
-                        // On a successful return, the static frmSearchBookDetail instance is
-                        // closed, not this form.
-                        frmSearchBookDetail.me.Close();
+                        // On a successful return this form closes.
+                        frmSavedEbookDetail.me.Close();
                     }
                 }
                 catch

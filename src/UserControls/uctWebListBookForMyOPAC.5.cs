@@ -755,6 +755,71 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 } catch {
                 }
             }
+            /// <summary>
+            /// Tải lại danh sách tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbooks_Reload() {
+                try {
+                    me.ReDrawSavedEbooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xem chi tiết tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbook_Detail(int docId) {
+                try {
+                    frmSavedEbookDetail frm = new frmSavedEbookDetail();
+                    frm.LoadData(docId);
+                    frm.ShowDialog();
+                    if (frm._status == "read") this.SavedEbook_Read(docId);
+                    else if (frm._status == "returned") me.ReDrawSavedEbooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Đọc tài liệu số đã tải bằng trình xem PDF của hệ thống
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbook_Read(int docId) {
+                try {
+                    Documents doc = new Documents(docId);
+                    if (!doc.AllowRead) {
+                        ValriviaMessage.ShowWarning("Tài liệu đã hết hạn mượn, không thể đọc!");
+                        return;
+                    }
+                    string path = System.IO.Path.Combine(Application.StartupPath, "Documents", doc.FileName);
+                    if (!System.IO.File.Exists(path)) {
+                        ValriviaMessage.ShowWarning("Không tìm thấy tệp tài liệu!");
+                        return;
+                    }
+                    Process.Start(path);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Trả tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbook_Return(int docId) {
+                try {
+                    Documents doc = new Documents(docId);
+                    if (doc.ID == 0) return;
+                    if (doc.AllowRead && ValriviaMessage.ShowQuestion("Xác nhận trả tài liệu này ?") == MsgResult.No) return;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = doc.RecordDocumentID;
+                    frm._num2 = doc.RecordID;
+                    frm.CallMethod("ReturnEbook");
+                    frm.ShowDialog();
+                    if (frm._submit) {
+                        ValriviaMessage.ShowSuccess("Trả sách thành công...");
+                        me.ReDrawSavedEbooksContent();
+                    }
+                } catch {
+                }
+            }
         }
         #endregion
 
