@@ -30,7 +30,7 @@ namespace MyOPAC
     /// </summary>
     public enum SearchItem
     {
-        DefaultSearchCountPerPage, CirculationHistory_DefaultCountPerPage, CirculationHistory_Total,
+        DefaultSearchCountPerPage, CirculationHistory_DefaultCountPerPage, CirculationHistory_Total, CirculationHistory_Mode,
         EbookCirculation_Mode, EbookCirculation_SearchContent, EbookCirculation_TotalRecords,
         SearchBook_Title, SearchBook_Author, SearchBook_Subject, SearchBook_PublishYear, SearchBook_Dewey,
         SearchBook_RecordGroupID, SearchBook_InventoryId, SearchBook_SearchEbook, SearchBook_Sort, SearchBook_TotalRecords,

@@ -820,6 +820,135 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 } catch {
                 }
             }
+            /// <summary>
+            /// Quay về trang tài khoản
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_Reload() {
+                try {
+                    me.ReDrawReaderInfoContent(1);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Thông tin thẻ thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_Detail() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("ReaderInfo_Detail");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.ReaderInfo_Detail, frm._dtData1);
+                        me.ReDrawReaderInfoContent(2);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Lịch sử mượn trả (mode 0 = sách còn nợ, 2 = lịch sử mượn trả, 4 = tài liệu số đang mượn, 5 = lịch sử tài liệu số)
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_CirculationHistories(int mode) {
+                try {
+                    OPAC_SetIntValue(SearchItem.CirculationHistory_Mode, mode);
+                    OPAC_CleanTable(SearchTable.CirculationHistory);
+                    OPAC_SetIntValue(SearchItem.CirculationHistory_Total, 0);
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = mode;
+                    frm._num2 = 0;
+                    frm._num3 = OPAC_GetIntValue(SearchItem.CirculationHistory_DefaultCountPerPage);
+                    frm.CallMethod("ReaderInfo_CirculationHistory");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.CirculationHistory, frm._dtData1);
+                        // Tổng số lượt có trong cột TotalRecords của mỗi dòng trả về
+                        if (frm._dtData1.Rows.Count > 0)
+                            OPAC_SetIntValue(SearchItem.CirculationHistory_Total, Convert.ToInt32(frm._dtData1.Rows[0]["TotalRecords"].ToString()));
+                        me.ReDrawReaderInfoContent_CirculationHistory(0);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xem tiếp lịch sử mượn trả
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_CirculationHistoriesNext() {
+                try {
+                    int CountExisted = OPAC_GetTable(SearchTable.CirculationHistory).Rows.Count;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = OPAC_GetIntValue(SearchItem.CirculationHistory_Mode);
+                    frm._num2 = CountExisted;
+                    frm._num3 = OPAC_GetIntValue(SearchItem.CirculationHistory_DefaultCountPerPage);
+                    frm.CallMethod("ReaderInfo_CirculationHistory");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_GetTable(SearchTable.CirculationHistory).Merge(frm._dtData1);
+                        me.ReDrawReaderInfoContent_CirculationHistory(CountExisted);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Trang đổi mật mã
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_ChangePass() {
+                try {
+                    me.ReDrawReaderInfoContent(4);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Đổi mật mã
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_UpdatePassword(string oldPass, string newPass, string newPassAgain) {
+                try {
+                    if (string.IsNullOrEmpty(newPass) || newPass != newPassAgain) {
+                        ValriviaMessage.ShowWarning("Mật mã mới trống hoặc nhập lại không khớp!");
+                        return;
+                    }
+                    // Mật mã được mã hóa như khi đăng nhập
+                    string cardNumber = MyOPAC.Data.Settings.GetSettingValue("CardNumber");
+                    string newPassMd5 = pscsetting.CreateMD5Password(cardNumber, newPass);
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._str1 = pscsetting.CreateMD5Password(cardNumber, oldPass);
+                    frm._str2 = newPassMd5;
+                    frm.CallMethod("ReaderInfo_UpdatePassword");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        new MyOPAC.Data.Settings("ReaderPW", newPassMd5).Insert();
+                        pscsetting._currentReader.PW = newPassMd5;
+                        ValriviaMessage.ShowSuccess("Đổi mật mã thành công...");
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xóa toàn bộ dữ liệu, trở về như lần chạy đầu tiên
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_DeleteData() {
+                try {
+                    if (ValriviaMessage.ShowQuestionNo("Xác nhận xóa toàn bộ dữ liệu ?") != MsgResult.Yes) return;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("ReaderInfo_DeleteData");
+                    frm.ShowDialog();
+                    // Lỗi đã được worker báo
+                    if (frm._submit) {
+                        pscsetting.LoadReaderInfoFromSettings();
+                        me.LoadData(ViewType.main);
+                    }
+                } catch {
+                }
+            }
         }
         #endregion
 
