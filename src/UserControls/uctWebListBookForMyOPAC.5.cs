@@ -507,6 +507,32 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 }
             }
             /// <summary>
+            /// Tìm kiếm thêm luận văn - luận án
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SearchThesis_SearchNext() {
+                try {
+                    int CountExisted = OPAC_GetTable(SearchTable.SearchThesis).Rows.Count;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._str1 = SearchThesis_SearchWord();
+                    frm._str2 = OPAC_GetStringValue(SearchItem.SearchThesis_Sort);
+                    frm._num1 = OPAC_GetIntValue(SearchItem.SearchThesis_RecordGroupID);
+                    frm._num2 = OPAC_GetIntValue(SearchItem.SearchThesis_InventoryId);
+                    frm._num3 = OPAC_GetIntValue(SearchItem.SearchThesis_SearchEbook);
+                    frm._num4 = CountExisted;
+                    frm._num5 = OPAC_GetIntValue(SearchItem.DefaultSearchCountPerPage);
+                    frm._num6 = OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords);
+                    frm.CallMethod("SearchThesis_Search");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_GetTable(SearchTable.SearchThesis).Merge(frm._dtData1);
+                        me.ReDrawSearchThesisContent(CountExisted);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
             /// Điều kiện tìm luận văn, ghép như SearchBook_Search
             /// </summary>
             string SearchThesis_SearchWord() {
@@ -543,6 +569,153 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 }
             }
             /// <summary>
+            /// Danh mục báo - tạp chí của tất cả các loại
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_GetAll() {
+                try {
+                    OPAC_SetIntValue(SearchItem.Magazines_Types, 0);
+                    this.Magazines_GetList();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Chọn loại báo - tạp chí
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_SelectType() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("Magazines_GetTypes");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.Magazines_Types, frm._dtData1);
+                        me.cms_MagazineTypes.Items.Clear();
+                        me.cms_MagazineTypes.Items.Add("Tất cả", null, delegate { this.Magazines_GetAll(); });
+                        foreach (DataRow row in frm._dtData1.Rows) {
+                            int typeId = Convert.ToInt32(row["MagazineTypeID"].ToString());
+                            me.cms_MagazineTypes.Items.Add(row["MagazineTypeName"].ToString(), null, delegate {
+                                OPAC_SetIntValue(SearchItem.Magazines_Types, typeId);
+                                this.Magazines_GetList();
+                            });
+                        }
+                        me.cms_MagazineTypes.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách năm phát hành của báo - tạp chí, mở ngay năm mới nhất
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_GetYears(int magazineId) {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = magazineId;
+                    frm.CallMethod("Magazines_GetYears");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        me.cms_MagazineYears.Items.Clear();
+                        DataView dv = new DataView(frm._dtData1);
+                        dv.Sort = "Year desc";
+                        foreach (DataRowView row in dv) {
+                            int year = Convert.ToInt32(row["Year"].ToString());
+                            me.cms_MagazineYears.Items.Add(year.ToString(), null, delegate { this.Magazines_GetNumbers(magazineId, year); });
+                        }
+                        if (dv.Count > 0)
+                            this.Magazines_GetNumbers(magazineId, Convert.ToInt32(dv[0]["Year"].ToString()));
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách số báo của một năm
+            /// </summary>
+            void Magazines_GetNumbers(int magazineId, int year) {
+                try {
+                    OPAC_SetIntValue(SearchItem.Magazines_Year, year);
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = magazineId;
+                    frm._num2 = year;
+                    frm.CallMethod("Magazines_GetNumbers");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.Magazines_Numbers, frm._dtData1);
+                        me.ReDrawMagazinesContent_Numbers();
+                        me.ReDrawMagazinesFooter_Years();
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Chọn năm phát hành
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_SelectYear() {
+                try {
+                    me.cms_MagazineYears.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Quay về danh mục báo - tạp chí
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Magazines_ReloadList() {
+                try {
+                    me.ReDrawMagazinesContent_List();
+                    me.ReDrawMagazinesFooter_List();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách cơ sở của thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void LibInfo_Campus() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("LibInfo_Campus");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.LibInfo_Campus, frm._dtData1);
+                        me.ReDrawLibInfoContent(2);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Danh sách kho tài liệu của thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void LibInfo_Inventories() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("LibInfo_Inventories");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.LibInfo_Inventories, frm._dtData1);
+                        me.ReDrawLibInfoContent(3);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Quay về trang thông tin thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void LibInfo_Reload() {
+                try {
+                    me.ReDrawLibInfoContent(1);
+                } catch {
+                }
+            }
+            /// <summary>
             /// Xem chi tiết tài liệu sách bìa cứng/bìa mềm
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -550,6 +723,231 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 frmSearchBookDetail frm = new frmSearchBookDetail();
                 frm.LoadData(recordId);
                 frm.ShowDialog();
+            }
+            /// <summary>
+            /// Tải lại danh sách sách đã lưu
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedBooks_Reload() {
+                try {
+                    me.ReDrawSavedBooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Chọn cách sắp xếp sách đã lưu, tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedBooks_Sort() {
+                try {
+                    me.cms_SavedBookSort.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xóa sách đã lưu
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedBook_Delete(int id) {
+                try {
+                    SavedBooks.Delete(id);
+                    me.ReDrawSavedBooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Tải lại danh sách tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbooks_Reload() {
+                try {
+                    me.ReDrawSavedEbooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xem chi tiết tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbook_Detail(int docId) {
+                try {
+                    frmSavedEbookDetail frm = new frmSavedEbookDetail();
+                    frm.LoadData(docId);
+                    frm.ShowDialog();
+                    if (frm._status == "read") this.SavedEbook_Read(docId);
+                    else if (frm._status == "returned") me.ReDrawSavedEbooksContent();
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Đọc tài liệu số đã tải bằng trình xem PDF của hệ thống
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbook_Read(int docId) {
+                try {
+                    Documents doc = new Documents(docId);
+                    if (!doc.AllowRead) {
+                        ValriviaMessage.ShowWarning("Tài liệu đã hết hạn mượn, không thể đọc!");
+                        return;
+                    }
+                    string path = System.IO.Path.Combine(Application.StartupPath, "Documents", doc.FileName);
+                    if (!System.IO.File.Exists(path)) {
+                        ValriviaMessage.ShowWarning("Không tìm thấy tệp tài liệu!");
+                        return;
+                    }
+                    Process.Start(path);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Trả tài liệu số đã tải
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SavedEbook_Return(int docId) {
+                try {
+                    Documents doc = new Documents(docId);
+                    if (doc.ID == 0) return;
+                    if (doc.AllowRead && ValriviaMessage.ShowQuestion("Xác nhận trả tài liệu này ?") == MsgResult.No) return;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = doc.RecordDocumentID;
+                    frm._num2 = doc.RecordID;
+                    frm.CallMethod("ReturnEbook");
+                    frm.ShowDialog();
+                    if (frm._submit) {
+                        ValriviaMessage.ShowSuccess("Trả sách thành công...");
+                        me.ReDrawSavedEbooksContent();
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Quay về trang tài khoản
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_Reload() {
+                try {
+                    me.ReDrawReaderInfoContent(1);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Thông tin thẻ thư viện
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_Detail() {
+                try {
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("ReaderInfo_Detail");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.ReaderInfo_Detail, frm._dtData1);
+                        me.ReDrawReaderInfoContent(2);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Lịch sử mượn trả (mode 0 = sách còn nợ, 2 = lịch sử mượn trả, 4 = tài liệu số đang mượn, 5 = lịch sử tài liệu số)
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_CirculationHistories(int mode) {
+                try {
+                    OPAC_SetIntValue(SearchItem.CirculationHistory_Mode, mode);
+                    OPAC_CleanTable(SearchTable.CirculationHistory);
+                    OPAC_SetIntValue(SearchItem.CirculationHistory_Total, 0);
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = mode;
+                    frm._num2 = 0;
+                    frm._num3 = OPAC_GetIntValue(SearchItem.CirculationHistory_DefaultCountPerPage);
+                    frm.CallMethod("ReaderInfo_CirculationHistory");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_SetTable(SearchTable.CirculationHistory, frm._dtData1);
+                        // Tổng số lượt có trong cột TotalRecords của mỗi dòng trả về
+                        if (frm._dtData1.Rows.Count > 0)
+                            OPAC_SetIntValue(SearchItem.CirculationHistory_Total, Convert.ToInt32(frm._dtData1.Rows[0]["TotalRecords"].ToString()));
+                        me.ReDrawReaderInfoContent_CirculationHistory(0);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xem tiếp lịch sử mượn trả
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_CirculationHistoriesNext() {
+                try {
+                    int CountExisted = OPAC_GetTable(SearchTable.CirculationHistory).Rows.Count;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._num1 = OPAC_GetIntValue(SearchItem.CirculationHistory_Mode);
+                    frm._num2 = CountExisted;
+                    frm._num3 = OPAC_GetIntValue(SearchItem.CirculationHistory_DefaultCountPerPage);
+                    frm.CallMethod("ReaderInfo_CirculationHistory");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        OPAC_GetTable(SearchTable.CirculationHistory).Merge(frm._dtData1);
+                        me.ReDrawReaderInfoContent_CirculationHistory(CountExisted);
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Trang đổi mật mã
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_ChangePass() {
+                try {
+                    me.ReDrawReaderInfoContent(4);
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Đổi mật mã
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_UpdatePassword(string oldPass, string newPass, string newPassAgain) {
+                try {
+                    if (string.IsNullOrEmpty(newPass) || newPass != newPassAgain) {
+                        ValriviaMessage.ShowWarning("Mật mã mới trống hoặc nhập lại không khớp!");
+                        return;
+                    }
+                    // Mật mã được mã hóa như khi đăng nhập
+                    string cardNumber = MyOPAC.Data.Settings.GetSettingValue("CardNumber");
+                    string newPassMd5 = pscsetting.CreateMD5Password(cardNumber, newPass);
+                    frmDataProcess frm = new frmDataProcess();
+                    frm._str1 = pscsetting.CreateMD5Password(cardNumber, oldPass);
+                    frm._str2 = newPassMd5;
+                    frm.CallMethod("ReaderInfo_UpdatePassword");
+                    frm.ShowDialog();
+                    if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
+                    else {
+                        new MyOPAC.Data.Settings("ReaderPW", newPassMd5).Insert();
+                        pscsetting._currentReader.PW = newPassMd5;
+                        ValriviaMessage.ShowSuccess("Đổi mật mã thành công...");
+                    }
+                } catch {
+                }
+            }
+            /// <summary>
+            /// Xóa toàn bộ dữ liệu, trở về như lần chạy đầu tiên
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void ReaderInfo_DeleteData() {
+                try {
+                    if (ValriviaMessage.ShowQuestionNo("Xác nhận xóa toàn bộ dữ liệu ?") != MsgResult.Yes) return;
+                    frmDataProcess frm = new frmDataProcess();
+                    frm.CallMethod("ReaderInfo_DeleteData");
+                    frm.ShowDialog();
+                    // Lỗi đã được worker báo
+                    if (frm._submit) {
+                        pscsetting.LoadReaderInfoFromSettings();
+                        me.LoadData(ViewType.main);
+                    }
+                } catch {
+                }
             }
         }
         #endregion
