@@ -47,6 +47,24 @@ namespace MyOPAC.Tests
         }
 
         [Fact]
+        public void ReaderNameIsEncodedInTheAccountPageAndFooter()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (frmMain frm = App.Start(true))
+            {
+                uctWebListBookForMyOPAC.ScriptManager script = App.Script(frm);
+                script.SelectLibrary();
+                script.LoginWithLibrary(1);
+                script.ReaderLogin("BD002", "matkhau");
+                foreach (string page in new[] { "DrawReaderInfoContent", "DrawLibInfoFooter" })
+                {
+                    Assert.Contains(" &amp; Tin)", App.Html(frm, page));
+                    Assert.DoesNotContain(" & Tin)", App.Html(frm, page));
+                }
+            }
+        }
+
+        [Fact]
         public void MismatchedNewPasswordsSendNothing()
         {
             using (Dialogs dialogs = new Dialogs())

@@ -47,11 +47,17 @@ namespace MyOPAC.Tests
         }
 
         /// <summary>
-        /// The HTML that the control's draw method gives for its page (Mono's WebBrowser keeps none), decoded.
+        /// The HTML that the control's draw method gives for its page (Mono's WebBrowser keeps none).
         /// </summary>
+        public static string Html(frmMain frm, string drawMethod)
+        {
+            return (string)typeof(uctWebListBookForMyOPAC).GetMethod(drawMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm.uctMain, null);
+        }
+
+        /// <summary>The page's HTML, decoded.</summary>
         public static string Page(frmMain frm, string drawMethod)
         {
-            return System.Net.WebUtility.HtmlDecode((string)typeof(uctWebListBookForMyOPAC).GetMethod(drawMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm.uctMain, null));
+            return System.Net.WebUtility.HtmlDecode(Html(frm, drawMethod));
         }
     }
 }

@@ -30,6 +30,7 @@ namespace MyOPAC.Tests
                 Assert.Equal(20, dt.Rows.Count);
                 Assert.Equal(21, uctWebListBookForMyOPAC.OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords));
                 Assert.Contains("Hiển thị 20/21 kết quả.", App.Page(frm, "DrawSearchThesisContent"));
+                Assert.DoesNotContain("SearchBook_SearchNext", App.Page(frm, "DrawSearchThesisContent"));
                 script.SearchThesis_SearchNext();
                 Assert.Equal(21, dt.Rows.Count);
                 Assert.Single(dt.Select("Sort=20"));

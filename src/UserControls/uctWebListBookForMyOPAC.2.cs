@@ -275,6 +275,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 frmDataProcess f = new frmDataProcess();
                 f.CallMethod("GetAllLibraries");
                 f.ShowDialog();
+                f.Dispose();
                 // On failure the error is shown and an empty page is returned. The library table
                 // is then left as it was before this call.
                 if (!f._submit)

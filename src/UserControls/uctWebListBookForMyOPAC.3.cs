@@ -171,7 +171,10 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     wbr_Books.DocumentText = DrawEbookCirculationContent();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ValriviaMessage.ShowError(ex.Message);
+            }
         }
 
         /// <summary>
@@ -415,7 +418,10 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     wbr_Books.DocumentText = DrawSearchBookContent();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ValriviaMessage.ShowError(ex.Message);
+            }
         }
 
         /// <summary>
@@ -648,7 +654,10 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                     wbr_Books.DocumentText = DrawSearchThesisContent();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ValriviaMessage.ShowError(ex.Message);
+            }
         }
    #endregion
         

@@ -252,8 +252,8 @@ namespace MyOPAC.UserControls
         }
 
         /// <summary>
-        /// Account menu page. The heading comes from pscsetting.ReaderLoginInfo() and is inserted
-        /// without encoding. Each link calls a host method by name.
+        /// Account menu page. The heading comes from pscsetting.ReaderLoginInfo() and is encoded
+        /// like every other value. Each link calls a host method by name.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawReaderInfoContent()
@@ -265,7 +265,7 @@ namespace MyOPAC.UserControls
                 ghtml = ghtml
                 + "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />\n"
                 + GetCSS3 +
-                "\n</head>\n<body oncontextmenu='return false;'>\n  <div class='wrapper'>\n    <div class='login_ybook'>\n      <h3>"+pscsetting.ReaderLoginInfo()+"</h3>\n"
+                "\n</head>\n<body oncontextmenu='return false;'>\n  <div class='wrapper'>\n    <div class='login_ybook'>\n      <h3>"+HtmlText(pscsetting.ReaderLoginInfo())+"</h3>\n"
                 + "      <div style='clear:both;padding-left:25px;padding-top:25px'>\n        <a href='javascript:void();' style='font:16px Arial, Helvetica, sans-serif;color:#2a84c8;text-decoration:none;font-weight:bold;' onclick='window.external.ReaderInfo_Detail();'>Thông tin tài khoản</a>\n      </div>\n"
                 + "      <div style='clear:both;padding-left:25px;padding-top:25px'>\n        <a href='javascript:void();' style='font:16px Arial, Helvetica, sans-serif;color:#2a84c8;text-decoration:none;font-weight:bold;' onclick='window.external.ReaderInfo_CirculationHistories(0);'>Lịch sử mượn trả</a>\n      </div>\n"
                 + "      <div style='clear:both;padding-left:25px;padding-top:25px'>\n        <a href='javascript:void();' style='font:16px Arial, Helvetica, sans-serif;color:#2a84c8;text-decoration:none;font-weight:bold;' onclick='window.external.ReaderInfo_ChangePass();'>Đổi mật mã</a>\n      </div>\n"

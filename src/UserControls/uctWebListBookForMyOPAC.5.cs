@@ -152,6 +152,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     // system's default browser.
                     p.StartInfo.FileName = uri.AbsoluteUri;
                     p.Start();
+                    p.Dispose();
                 } catch {
                 }
             }
@@ -185,6 +186,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     // the form's fields after ShowDialog returns.
                     frm.CallMethod("frmLogin_Login");
                     frm.ShowDialog();
+                    frm.Dispose();
                     // A warning can appear even when the login succeeds, because it depends only
                     // on _errorMessage being non-empty.
                     if (frm._errorMessage != string.Empty)
@@ -276,6 +278,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("ebookcirculation_Search");
                     frm.ShowDialog();
+                    frm.Dispose();
                     // On failure only the message is shown, and the table stays empty.
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else if (frm._dtData1.Rows.Count == 0) {
@@ -307,6 +310,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("EbookCirculation_YourBooks");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else if (frm._dtData1.Rows.Count == 0) {
                         ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
@@ -334,6 +338,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("ebookcirculation_Search");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {                        
                         // New rows are merged into the stored table. Drawing starts at the old
@@ -360,6 +365,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.EbookCirculation_TotalRecords);
                     frm.CallMethod("EbookCirculation_YourBooks");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_GetTable(SearchTable.EbookCirculation).Merge(frm._dtData1);
@@ -420,6 +426,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                         frm2._num6 = 0;
                         frm2.CallMethod("SearchBook_Search");
                         frm2.ShowDialog();
+                        frm2.Dispose();
                         if (!frm2._submit) ValriviaMessage.ShowWarning(frm2._errorMessage);
                         else if (frm2._dtData1.Rows.Count == 0) {
                             ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
@@ -465,6 +472,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 frm._num6 = OPAC_GetIntValue(SearchItem.SearchBook_TotalRecords);
                 frm.CallMethod("SearchBook_Search");
                 frm.ShowDialog();
+                frm.Dispose();
                 if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                 else {
                     // Rows are appended, and redrawing starts at the first newly added index.
@@ -494,6 +502,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                         frm2._num6 = 0;
                         frm2.CallMethod("SearchThesis_Search");
                         frm2.ShowDialog();
+                        frm2.Dispose();
                         if (!frm2._submit) ValriviaMessage.ShowWarning(frm2._errorMessage);
                         else if (frm2._dtData1.Rows.Count == 0) {
                             ValriviaMessage.ShowWarning("Không tìm thấy tài liệu nào!");
@@ -524,6 +533,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num6 = OPAC_GetIntValue(SearchItem.SearchThesis_TotalRecords);
                     frm.CallMethod("SearchThesis_Search");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_GetTable(SearchTable.SearchThesis).Merge(frm._dtData1);
@@ -559,6 +569,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num1 = OPAC_GetIntValue(SearchItem.Magazines_Types);
                     frm.CallMethod("Magazines_GetList");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.Magazines_List, frm._dtData1);
@@ -588,6 +599,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frmDataProcess frm = new frmDataProcess();
                     frm.CallMethod("Magazines_GetTypes");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.Magazines_Types, frm._dtData1);
@@ -615,6 +627,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num1 = magazineId;
                     frm.CallMethod("Magazines_GetYears");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         me.cms_MagazineYears.Items.Clear();
@@ -641,6 +654,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num2 = year;
                     frm.CallMethod("Magazines_GetNumbers");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.Magazines_Numbers, frm._dtData1);
@@ -680,6 +694,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frmDataProcess frm = new frmDataProcess();
                     frm.CallMethod("LibInfo_Campus");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.LibInfo_Campus, frm._dtData1);
@@ -697,6 +712,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frmDataProcess frm = new frmDataProcess();
                     frm.CallMethod("LibInfo_Inventories");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.LibInfo_Inventories, frm._dtData1);
@@ -813,10 +829,12 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num2 = doc.RecordID;
                     frm.CallMethod("ReturnEbook");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (frm._submit) {
                         ValriviaMessage.ShowSuccess("Trả sách thành công...");
                         me.ReDrawSavedEbooksContent();
-                    }
+                    } else if (frm._errorMessage != string.Empty)
+                        ValriviaMessage.ShowMyError(frm._errorMessage);
                 } catch {
                 }
             }
@@ -839,6 +857,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frmDataProcess frm = new frmDataProcess();
                     frm.CallMethod("ReaderInfo_Detail");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.ReaderInfo_Detail, frm._dtData1);
@@ -862,6 +881,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.CirculationHistory_DefaultCountPerPage);
                     frm.CallMethod("ReaderInfo_CirculationHistory");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_SetTable(SearchTable.CirculationHistory, frm._dtData1);
@@ -886,6 +906,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._num3 = OPAC_GetIntValue(SearchItem.CirculationHistory_DefaultCountPerPage);
                     frm.CallMethod("ReaderInfo_CirculationHistory");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         OPAC_GetTable(SearchTable.CirculationHistory).Merge(frm._dtData1);
@@ -922,6 +943,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm._str2 = newPassMd5;
                     frm.CallMethod("ReaderInfo_UpdatePassword");
                     frm.ShowDialog();
+                    frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
                         new MyOPAC.Data.Settings("ReaderPW", newPassMd5).Insert();
@@ -941,6 +963,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frmDataProcess frm = new frmDataProcess();
                     frm.CallMethod("ReaderInfo_DeleteData");
                     frm.ShowDialog();
+                    frm.Dispose();
                     // Lỗi đã được worker báo
                     if (frm._submit) {
                         pscsetting.LoadReaderInfoFromSettings();

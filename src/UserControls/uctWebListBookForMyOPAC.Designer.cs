@@ -449,7 +449,7 @@ namespace MyOPAC.UserControls
                 html += "\n  <div class='wrapper'>";
                 html += "\n    <div class='footer'>";
                 html += "\n      <div style='float:left;width:65%;padding-top:10px;'>&nbsp;<a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#004080;'>";
-                html += "" + pscsetting.ReaderLoginInfo();
+                html += "" + HtmlText(pscsetting.ReaderLoginInfo());
                 html += "</a></div>";
                 html += "\n      <p style='text-align:right'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#9a9a9a;' onclick='window.external.OpenWebsite(\"http://vendor.example/\");'>Phát triển bởi VALRIVIA - 2015</a>&nbsp;&nbsp;&nbsp;</p>";
                 html += "\n    </div>";
