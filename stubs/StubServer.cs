@@ -96,7 +96,11 @@ static class StubServer
         try
         {
             c.Response.StatusCode = code; c.Response.ContentType = type; c.Response.ContentLength64 = body.Length;
-            c.Response.OutputStream.Write(body, 0, body.Length); c.Response.Close();
+            // An e-book file arrives as over a slow line: its first half, then the rest a second later.
+            int part = type == "application/pdf" ? body.Length / 2 : body.Length;
+            c.Response.OutputStream.Write(body, 0, part); c.Response.OutputStream.Flush();
+            if (part < body.Length) { Thread.Sleep(1000); c.Response.OutputStream.Write(body, part, body.Length - part); }
+            c.Response.Close();
         }
         catch { }
     }

@@ -79,9 +79,11 @@ namespace MyOPAC.Tests
                 Assert.NotEqual(string.Empty, doc.DocKey);
                 Assert.True(doc.AllowRead);
                 Assert.Equal(DateTime.Now.AddDays(14).ToString("dd-MM-yyyy"), doc.ReadingTo.Substring(0, 10));
+                // The stand-in sends the file in two parts a second apart: the loan is done only once all has come.
                 string file = Path.Combine(Application.StartupPath, "Documents", doc.FileName);
-                for (int i = 0; i < 50 && !File.Exists(file); i++) Thread.Sleep(100);
+                Assert.Contains("TẢI VỀ HOÀN TẤT", dialogs.All);
                 Assert.StartsWith("%PDF", File.ReadAllText(file));
+                Assert.EndsWith("%%EOF", File.ReadAllText(file).TrimEnd());
 
                 act = sm => sm.returnBook();
                 script.EbookCirculation_Detail(1);

@@ -42,8 +42,6 @@ namespace MyOPAC.Tests
                 };
                 script.EbookCirculation_Detail(1);
                 string file = Path.Combine(Application.StartupPath, "Documents", "EB1001");
-                for (int i = 0; i < 50 && !(File.Exists(file) && new FileInfo(file).Length > 0); i++) Thread.Sleep(100);
-                Thread.Sleep(300);
                 script.OpenPageContain("savedebooks");
                 Assert.Contains("SavedEbook_Detail(1)", App.Page(frm, "DrawSavedEbooksContent"));
                 Viewer("EB1001");
@@ -51,7 +49,17 @@ namespace MyOPAC.Tests
                 script.SavedEbook_Detail(1);
                 for (int i = 0; i < 50 && !File.Exists(Started); i++) Thread.Sleep(100);
                 Assert.Equal(file, File.ReadAllText(Started).Trim());
-                script.SavedEbook_Return(1);
+                // Returned from the detail's link, the detail closes itself.
+                bool closing = false, closedItself = false;
+                dialogs.OnForm = f =>
+                {
+                    f.FormClosing += (s, e) => closing = true;
+                    new frmSavedEbookDetail.ScriptManager((frmSavedEbookDetail)f).returnBook();
+                    closedItself = closing;
+                    f.Close();
+                };
+                script.SavedEbook_Detail(1);
+                Assert.True(closedItself);
                 Assert.Contains("Xác nhận trả tài liệu này ?", dialogs.All);
                 Assert.Contains("TRẢ SÁCH THÀNH CÔNG...", dialogs.All);
                 Assert.Equal(0, Documents.GetDocuments(0).Rows.Count);
@@ -60,7 +68,7 @@ namespace MyOPAC.Tests
         }
 
         [Fact]
-        public void ExpiredLoanWarnsAndStartsNoViewer()
+        public void ExpiredLoanIsNotReadAndAReturnTheServerRefusesIsKept()
         {
             using (Dialogs dialogs = new Dialogs())
             using (frmMain frm = App.Start(true))
@@ -73,6 +81,12 @@ namespace MyOPAC.Tests
                 Thread.Sleep(500);
                 Assert.Contains("Tài liệu đã hết hạn mượn, không thể đọc!", dialogs.All);
                 Assert.False(File.Exists(Started));
+                // The stand-in has this loan as returned already (e.g. at the library's desk).
+                new Documents(2, "EB1004", "", 0, "", DataTests.EndDate(DateTime.Now.AddDays(-1)), 1, 1, 4, 1004).Save();
+                script.SavedEbook_Return(2);
+                Assert.Contains("Bạn không mượn tài liệu số này!", dialogs.All);
+                Assert.DoesNotContain("TRẢ SÁCH THÀNH CÔNG...", dialogs.All);
+                Assert.Equal(2, new Documents(2).ID);
             }
         }
     }

@@ -799,19 +799,20 @@ namespace MyOPAC.Forms
                     // blocks the loan itself. The cover is stored under the new local document id,
                     // not the record id.
                     WebClient webClientThumb = new WebClient();
-                    webClientThumb.DownloadFile(Settings.GetSettingValue("WebsiteUrl") + "/zlisimages/BookImages/" + _num2 + ".jpg", Application.StartupPath + "\\Images\\" + doc.ID.ToString() + ".jpg");
+                    webClientThumb.DownloadFile(Settings.GetSettingValue("WebsiteUrl") + "zlisimages/BookImages/" + _num2 + ".jpg", Application.StartupPath + "\\Images\\" + doc.ID.ToString() + ".jpg");
                 }
                 catch { }
 
-                // This replaces the form-level WebClient so that the handler wired below belongs
+                // This replaces the form-level WebClient so that the handlers wired below belong
                 // to this download only. DownloadFileAsync returns at once, and the file keeps
-                // arriving after this method finishes.
+                // arriving after this method finishes; the form completes when the download does.
                 webClient = new WebClient();
                 webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
+                webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                 // The PDF is fetched from the server's Files folder under the name given by the
                 // server. It is written to the checked documentPath.
                 webClient.DownloadFileAsync(new Uri(Settings.GetSettingValue("WebsiteUrl") + "Files/" + dr["FileName"].ToString() + ".pdf"), documentPath);
-                _submit = true;
+                return;
             }
             catch (Exception ex)
             {
@@ -1123,14 +1124,15 @@ namespace MyOPAC.Forms
                 // When _num1 is 0, the document id stored locally is sent in its place.
                 string result = pscsetting.GetReaderService().ReturnBook(pscsetting._readerAuthenCode, pscsetting._currentReader.ReaderID, _num1 == 0 ? doc.RecordDocumentID : _num1);
                 
-                // The local copy is removed only when the reply contains "OK". Any other reply
-                // keeps it, yet _submit is still set.
+                // The local copy is removed, and the return submitted, only when the reply contains
+                // "OK". Any other reply keeps it and gives the server's message.
                 if (result.Contains("OK"))
                 {
                     Documents.DeleteDocumment(doc.ID);
+                    _submit = true;
                 }
-
-                _submit = true;
+                else
+                    CheckResult(result, ref _errorMessage);
             }
             catch (Exception ex)
             {
@@ -1301,6 +1303,18 @@ namespace MyOPAC.Forms
                 }
             }
             catch { }
+        }
+
+        /// <summary>
+        /// Ends the loan's download: it is submitted only when the file arrived whole.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void webClient_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                _errorMessage = e.Error.Message;
+            _submit = e.Error == null && !e.Cancelled;
+            _complete = true;
         }
         #endregion
         #endregion

@@ -121,6 +121,7 @@ namespace MyOPAC.Forms
 				process._num1 = recordId;
 				process.CallMethod("GetBookDetail");
 				process.ShowDialog();
+				process.Dispose();
 				if (!process._submit)
 					ValriviaMessage.ShowMyError(process._errorMessage);
 				else
@@ -315,16 +316,14 @@ namespace MyOPAC.Forms
 			}
 			public void CloseForm()
 			{
-				// This goes through the static me, not mForm, so it acts on whichever
-				// frmEbookCirculationDetail was built most recently. With two of these windows
-				// open, the older window's icons and buttons act on the newer one.
-				frmEbookCirculationDetail.me.Close();
+				// This goes through mForm, so it acts on the window whose page was clicked.
+				mForm.Close();
 			}
 			public void ReloadInfo()
 			{
 				// Reloading runs LoadData again, which opens the data dialog and rebuilds header,
 				// footer and content from a fresh GetBookDetail result.
-				frmEbookCirculationDetail.me.LoadData(frmEbookCirculationDetail.me._recordId);
+				mForm.LoadData(mForm._recordId);
 			}
 			public void returnBook()
 			{
@@ -346,14 +345,16 @@ namespace MyOPAC.Forms
 					process._num2 = doc.RecordID;
 					process.CallMethod("ReturnEbook");
 					process.ShowDialog();
-					// On failure nothing is shown here, unlike loanBook, which reports
-					// _errorMessage. On success only the footer is redrawn, so the link switches
-					// between borrow and return.
+					process.Dispose();
+					// On failure _errorMessage is reported, as in loanBook. On success only the
+					// footer is redrawn, so the link switches between borrow and return.
 					if (process._submit)
 					{
 						ValriviaMessage.ShowSuccess("Đã trả thành công...");
 						frmEbookCirculationDetail.me.FillFooter();
 					}
+					else if (process._errorMessage != string.Empty)
+						ValriviaMessage.ShowMyError(process._errorMessage);
 				}
 				catch
 				{
@@ -374,6 +375,7 @@ namespace MyOPAC.Forms
 					process._num2 = frmEbookCirculationDetail.me._recordId;
 					process.CallMethod("LoanEbook");
 					process.ShowDialog();
+					process.Dispose();
 					if (!process._submit)
 						ValriviaMessage.ShowMyError(process._errorMessage);
 					else

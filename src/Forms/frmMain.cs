@@ -50,6 +50,7 @@ namespace MyOPAC.Forms
             frmDataProcess frm = new frmDataProcess();
             frm.CallMethod("frmMain_CheckNewVersion");
             frm.ShowDialog();
+            frm.Dispose();
             // _str1 is set only when the reader accepted the newer version.
             if (frm._str1 != string.Empty)
                 new Settings("CurrentVersion", frm._str1).Insert();

@@ -95,8 +95,8 @@ namespace MyOPAC.Forms
 
             rtxt_MessageContent.Text = Message;
 
-            // Unlike ShowQuestion, closing without a click reports No here. Focusing the "Không"
-            // button also points towards No as the default choice.
+            // Unlike ShowQuestion, closing without a click reports No here. Making the "Không"
+            // button the active control also points towards No as the default choice.
             _result = MsgResult.No;
             btn_Command2.Visible = true;
             btn_Command2.Text = "Có";
@@ -104,7 +104,7 @@ namespace MyOPAC.Forms
             btn_Command3.Visible = true;
             btn_Command3.Text = "Không";
             btn_Command3.Click += CommandNo_Click;
-            btn_Command3.Focus();
+            this.ActiveControl = btn_Command3;
         }
 
         public void ShowWarning(string Message)
@@ -328,9 +328,10 @@ namespace MyOPAC.Forms
 
         private void btn_CopyToClipboard_Click(object sender, EventArgs e)
         {
-            // Clipboard.SetText throws when the text is null or empty, so an empty message cannot
-            // be copied.
-            Clipboard.SetText(rtxt_MessageContent.Text);
+            // Clipboard.SetText throws when the text is null or empty, so an empty message is not
+            // copied.
+            if (rtxt_MessageContent.Text != string.Empty)
+                Clipboard.SetText(rtxt_MessageContent.Text);
         }
 
         /// <summary>
@@ -349,6 +350,7 @@ namespace MyOPAC.Forms
             // Each click opens a new modal error list, which blocks this dialog until it closes.
             frmViewErrors FRM = new frmViewErrors();
             FRM.ShowDialog();
+            FRM.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -528,12 +528,14 @@ namespace MyOPAC.Forms
                     // the check above.
                     if (frmSavedEbookDetail.me._docInfo.AllowRead && ValriviaMessage.ShowQuestion("Xác nhận trả tài liệu này ?") == MsgResult.No) return;
                     // The return itself runs inside frmDataProcess, which is shown modally.
-                    // Success is judged only by its _submit flag after the dialog closes.
+                    // Success is judged only by its _submit flag after the dialog closes; on
+                    // failure its _errorMessage is shown.
                     frmDataProcess _dframe = new frmDataProcess();
                     _dframe._num1 = frmSavedEbookDetail.me._docInfo.RecordDocumentID;
                     _dframe._num2 = frmSavedEbookDetail.me._docInfo.RecordID;
                     _dframe.CallMethod("ReturnEbook");
                     _dframe.ShowDialog();
+                    _dframe.Dispose();
                     if (_dframe._submit)
                     {
                         ValriviaMessage.ShowSuccess("Trả sách thành công...");
@@ -543,9 +545,12 @@ namespace MyOPAC.Forms
                         // On a successful return this form closes.
                         frmSavedEbookDetail.me.Close();
                     }
+                    else if (_dframe._errorMessage != string.Empty)
+                        ValriviaMessage.ShowMyError(_dframe._errorMessage);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ValriviaMessage.ShowError(ex.Message);
                 }
             }
 

@@ -84,9 +84,10 @@ namespace MyOPAC.Forms
                 frmDataProcess fDataProcess = new frmDataProcess();
                 fDataProcess.CallMethod("frmSearchBook_GetDics");
                 fDataProcess.ShowDialog();
+                fDataProcess.Dispose();
 
                 // If the load fails, the error is shown and the two combo boxes stay unbound;
-                // btn_Search_Click then throws on SelectedValue and the empty catch swallows it,
+                // btn_Search_Click then throws on SelectedValue and its catch shows the error,
                 // so the dialog stays open with _submit false.
                 if (!fDataProcess._submit) ValriviaMessage.ShowMyError(fDataProcess._errorMessage);
                 else
@@ -123,6 +124,7 @@ namespace MyOPAC.Forms
                 frmDataProcess fDataProcess = new frmDataProcess();
                 fDataProcess.CallMethod("frmSearchBook_GetThesisDics");
                 fDataProcess.ShowDialog();
+                fDataProcess.Dispose();
 
                 if (!fDataProcess._submit) ValriviaMessage.ShowMyError(fDataProcess._errorMessage);
                 else
@@ -225,8 +227,9 @@ namespace MyOPAC.Forms
                     uctWebListBookForMyOPAC.OPAC_SetStringValue(SearchItem.SearchBook_Dewey, txt_Dewey.Text.Trim());
                     uctWebListBookForMyOPAC.OPAC_SetIntValue(SearchItem.SearchBook_SearchEbook, chk_SearchEbook.Checked ? 1 : 0);
                     // Both pick-list values must be set and convert to int; a null SelectedValue
-                    // or a non-numeric ID throws here, after some criteria have already been
-                    // written, so a failed submit can leave the stored criteria half updated.
+                    // or a non-numeric ID throws here and the error is shown, after some criteria
+                    // have already been written, so a failed submit can leave the stored criteria
+                    // half updated.
                     uctWebListBookForMyOPAC.OPAC_SetIntValue(SearchItem.SearchBook_RecordGroupID, Convert.ToInt32(cbo_RecordGroups.SelectedValue.ToString()));
                     uctWebListBookForMyOPAC.OPAC_SetIntValue(SearchItem.SearchBook_InventoryId, Convert.ToInt32(cbo_Inventories.SelectedValue.ToString()));
                     uctWebListBookForMyOPAC.OPAC_SetStringValue(SearchItem.SearchBook_Sort, cbo_Sort.SelectedValue.ToString());
@@ -250,7 +253,10 @@ namespace MyOPAC.Forms
                     Close();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ValriviaMessage.ShowError(ex.Message);
+            }
         }
 
         private void btn_Close_Click(object sender, EventArgs e)

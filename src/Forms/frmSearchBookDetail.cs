@@ -144,6 +144,7 @@ namespace MyOPAC.Forms
                 frm._num1 = recordId;
                 frm.CallMethod("GetBookDetail");
                 frm.ShowDialog();
+                frm.Dispose();
                 if (!frm._submit) ValriviaMessage.ShowMyError(frm._errorMessage);
                 else
                 {
@@ -398,6 +399,7 @@ namespace MyOPAC.Forms
                     frm._num2 = documents.RecordID;
                     frm.CallMethod("ReturnEbook");
                     frm.ShowDialog();
+                    frm.Dispose();
                     // On success only the footer is redrawn, so the link switches back to the loan
                     // action. The content pane is left as it is.
                     if (frm._submit)
@@ -425,6 +427,7 @@ namespace MyOPAC.Forms
                     frm._num2 = frmSearchBookDetail.me._recordId;
                     frm.CallMethod("LoanEbook");
                     frm.ShowDialog();
+                    frm.Dispose();
                     // On failure the server's message is shown and the footer stays unchanged.
                     if (!frm._submit) ValriviaMessage.ShowMyError(frm._errorMessage);
                     else
@@ -452,7 +455,7 @@ namespace MyOPAC.Forms
                         savedBooks.ID = SavedBooks.GetNewID();
                     }
                     // LibraryID comes from settings and must parse as an int. If it doesn't, the
-                    // exception is caught and nothing is saved.
+                    // exception is caught and shown, and nothing is saved.
                     savedBooks.LibraryID = Convert.ToInt32(Settings.GetSettingValue("LibraryID"));
                     savedBooks.ReaderID = pscsetting._currentReader.ReaderID;
                     savedBooks.TotalFiles = frmSearchBookDetail.me._dsData.Tables["RecordDocuments"].Rows.Count;
@@ -468,7 +471,10 @@ namespace MyOPAC.Forms
                     savedBooks.Save();
                     frmSearchBookDetail.me.FillFooter();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    ValriviaMessage.ShowError(ex.Message);
+                }
             }
             /// <summary>
             /// Hàm hủy lưu thông tin sách

@@ -36,6 +36,7 @@ namespace MyOPAC.Forms
                         ValriviaMessage.ShowWarning(_excep.Replace("[FAIL]", ""));
                     else if (_excep.Contains("[ERROR]"))
                         ValriviaMessage.ShowWarning("Lỗi không thực hiện được lệnh");
+                    return;
                 }
 
                 DataView dv = new DataView(_dtData);
@@ -69,8 +70,9 @@ namespace MyOPAC.Forms
                 new Settings("WebsiteUrl", dtg_Data.SelectedRows[0].Cells["WebsiteUrl"].Value.ToString()).Insert();
                 this.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                ValriviaMessage.ShowError(ex.Message);
             }
         }
 
