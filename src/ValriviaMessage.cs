@@ -9,6 +9,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.ShowError(error);          
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
         public static MsgResult ShowMyError(string error)
@@ -16,6 +17,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.ShowMyError(error);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
         public static MsgResult ShowSuccess(string action)
@@ -23,6 +25,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.ShowSuccess(action);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
         public static MsgResult ShowQuestion(string Message)
@@ -30,6 +33,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.ShowQuestion(Message);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
         public static MsgResult ShowQuestionNo(string Message)
@@ -37,6 +41,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.ShowQuestionNo(Message);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
 
@@ -45,6 +50,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.ShowWarning(Message);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         
         }
@@ -54,6 +60,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.Show(Message, ListButtons, Icons);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
         
@@ -62,6 +69,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.Show(Message);
             _msg.ShowDialog();
+            _msg.Dispose();
             return  _msg._result;
         }
         public static MsgResult Show(string Message,string Title)
@@ -69,6 +77,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.Show(Message, Title);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
 
@@ -77,6 +86,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.Show(Message, Title, ListButtons);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
 
@@ -85,6 +95,7 @@ namespace MyOPAC
             frmMessage _msg = new frmMessage();
             _msg.Show(Message, Title, ListButtons, Icons);
             _msg.ShowDialog();
+            _msg.Dispose();
             return _msg._result;
         }
     }

@@ -210,6 +210,7 @@ namespace MyOPAC
                         _s = _s.Substring(0, _s.Length - 1);
                     else return _s;
                 }
+                return _s;
             }
             catch { }
             return value;

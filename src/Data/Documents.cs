@@ -332,6 +332,13 @@ namespace MyOPAC.Data
                 if (showMessage && ValriviaMessage.ShowQuestion("Xác nhận xóa toàn bộ sách trong hệ thống ?") == MsgResult.No)
                     return false;
 
+                CommonFunctions._dsData.Tables["Documents"].Rows.Clear();
+                CommonFunctions._dsData.Tables["Bookmarks"].Rows.Clear();
+
+                // The data is saved before the files are deleted, so a locked file leaves no rows
+                // pointing at files that are already gone.
+                CommonFunctions.SaveDataFile();
+
                 string DocPath = Path.Combine(Application.StartupPath, "Documents");
                 if (Directory.Exists(DocPath))
                 {
@@ -340,13 +347,6 @@ namespace MyOPAC.Data
                     foreach (FileInfo fi in fiS)
                         fi.Delete();
                 }
-                
-                CommonFunctions._dsData.Tables["Documents"].Rows.Clear();
-                CommonFunctions._dsData.Tables["Bookmarks"].Rows.Clear();
-
-                // The data is saved only after the files are gone, so a locked file aborts the
-                // operation before any rows are cleared.
-                CommonFunctions.SaveDataFile();
 
                if (showMessage) ValriviaMessage.ShowSuccess("Xóa sách thành công...");
 

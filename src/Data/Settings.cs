@@ -26,7 +26,8 @@ namespace MyOPAC.Data
         }
         /// <summary>
         /// Acts as insert, update and delete: an empty value deletes the existing row or adds
-        /// nothing, so empty settings are never stored. The file is written in every case.
+        /// nothing, so empty settings are never stored. The file is written in every case, and a
+        /// failure is shown.
         /// </summary>
         public void Insert()
         {
@@ -49,7 +50,10 @@ namespace MyOPAC.Data
                 }
                 CommonFunctions.SaveDataFile();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ValriviaMessage.ShowError(ex.Message);
+            }
         }
         /// <summary>
         /// Missing settings and lookup errors both give an empty string.
