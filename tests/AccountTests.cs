@@ -52,10 +52,7 @@ namespace MyOPAC.Tests
             using (Dialogs dialogs = new Dialogs())
             using (frmMain frm = App.Start(true))
             {
-                uctWebListBookForMyOPAC.ScriptManager script = App.Script(frm);
-                script.SelectLibrary();
-                script.LoginWithLibrary(1);
-                script.ReaderLogin("BD002", "matkhau");
+                App.SignIn(frm, "BD002", "matkhau");
                 foreach (string page in new[] { "DrawReaderInfoContent", "DrawLibInfoFooter" })
                 {
                     Assert.Contains(" &amp; Tin)", App.Html(frm, page));

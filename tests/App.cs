@@ -30,14 +30,14 @@ namespace MyOPAC.Tests
         }
 
         /// <summary>
-        /// Chooses library 1 and signs in as the stand-in's reader BD001, as the pages do.
+        /// Chooses library 1 and signs in as a stand-in reader (BD001 unless named), as the pages do.
         /// </summary>
-        public static uctWebListBookForMyOPAC.ScriptManager SignIn(frmMain frm)
+        public static uctWebListBookForMyOPAC.ScriptManager SignIn(frmMain frm, string card = "BD001", string password = "123456")
         {
             uctWebListBookForMyOPAC.ScriptManager script = Script(frm);
             script.SelectLibrary();
             script.LoginWithLibrary(1);
-            script.ReaderLogin("BD001", "123456");
+            script.ReaderLogin(card, password);
             return script;
         }
 

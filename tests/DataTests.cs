@@ -57,7 +57,7 @@ namespace MyOPAC.Tests
             DataTable dt = Bookmarks.GetBookmarks(1);
             Assert.Equal(2, dt.Rows.Count);
             Assert.Single(dt.Select("PageNumber=-8"));
-            Assert.Single(Bookmarks.GetBookmarks(2).Rows.Cast());
+            Assert.Single(Bookmarks.GetBookmarks(2).Rows);
         }
 
         [Fact]
@@ -103,12 +103,12 @@ namespace MyOPAC.Tests
             Save(3, 10, 2, 102);
             Assert.Equal(4, SavedBooks.GetNewID());
             DataTable mine = SavedBooks.GetAll();
-            Assert.Single(mine.Rows.Cast());
+            Assert.Single(mine.Rows);
             Assert.Equal(100, mine.Rows[0]["RecordID"]);
             Assert.Equal(0, SavedBooks.GetById(2).ID);
             Assert.Equal(1, SavedBooks.GetByRecordId(100).ID);
             SavedBooks.Delete(1);
-            Assert.Empty(SavedBooks.GetAll().Rows.Cast());
+            Assert.Empty(SavedBooks.GetAll().Rows);
         }
 
         private static void Save(int id, int reader, int library, int record)
@@ -139,14 +139,6 @@ namespace MyOPAC.Tests
             CommonFunctions._dsData.Tables["Errors"].Rows[0]["ID"] = 7;
             DataSources.InsertError("C", "[ERROR]3");
             Assert.Single(CommonFunctions._dsData.Tables["Errors"].Select("ID=8 and FunctionName='C'"));
-        }
-    }
-
-    internal static class RowsExtensions
-    {
-        public static System.Collections.Generic.IEnumerable<DataRow> Cast(this DataRowCollection rows)
-        {
-            foreach (DataRow r in rows) yield return r;
         }
     }
 }

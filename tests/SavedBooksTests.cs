@@ -32,7 +32,7 @@ namespace MyOPAC.Tests
                 Assert.Contains("Sắp xếp : Nhan đề", App.Page(frm, "DrawSavedBooksFooter"));
                 script.SavedBook_Delete(SavedBooks.GetByRecordId(2).ID);
                 Assert.DoesNotContain("SearchBook_Detail(2)", App.Page(frm, "DrawSavedBooksContent"));
-                Assert.Single(SavedBooks.GetAll().Rows.Cast());
+                Assert.Single(SavedBooks.GetAll().Rows);
             }
         }
     }

@@ -248,7 +248,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                         new MyOPAC.Data.Settings("ReaderID", "").Insert();
                         new MyOPAC.Data.Settings("CardNumber", "").Insert();
                         new MyOPAC.Data.Settings("ReaderName", "").Insert();
-                        new MyOPAC.Data.Settings("ReaderPW", "").Insert();
+                        new Settings("ReaderPW", "").Insert();
                         _viewtype = ViewType.login;
                         me.FillContent();
                     }
@@ -936,7 +936,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                         return;
                     }
                     // Mật mã được mã hóa như khi đăng nhập
-                    string cardNumber = MyOPAC.Data.Settings.GetSettingValue("CardNumber");
+                    string cardNumber = Settings.GetSettingValue("CardNumber");
                     string newPassMd5 = pscsetting.CreateMD5Password(cardNumber, newPass);
                     frmDataProcess frm = new frmDataProcess();
                     frm._str1 = pscsetting.CreateMD5Password(cardNumber, oldPass);
@@ -946,7 +946,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     frm.Dispose();
                     if (!frm._submit) ValriviaMessage.ShowWarning(frm._errorMessage);
                     else {
-                        new MyOPAC.Data.Settings("ReaderPW", newPassMd5).Insert();
+                        new Settings("ReaderPW", newPassMd5).Insert();
                         pscsetting._currentReader.PW = newPassMd5;
                         ValriviaMessage.ShowSuccess("Đổi mật mã thành công...");
                     }
