@@ -4,7 +4,6 @@ namespace MyOPAC.Forms
     {
         private System.ComponentModel.IContainer components = null;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -16,7 +15,6 @@ namespace MyOPAC.Forms
 
         #region Windows Form Designer generated code
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

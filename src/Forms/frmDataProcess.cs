@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Net;
 using System.Threading;
-using System.Runtime.CompilerServices;
 using MyOPAC.Data;
 
 namespace MyOPAC.Forms
@@ -59,13 +58,11 @@ namespace MyOPAC.Forms
         private WebClient webClient = new WebClient();
         private int _countInterval = 0;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public frmDataProcess()
         {
             InitializeComponent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void timer1_Tick(object sender, EventArgs e)
         {
             _countInterval++;
@@ -81,7 +78,6 @@ namespace MyOPAC.Forms
                 Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_Cancel_Click(object sender, EventArgs e)
         {
             // Aborting the worker thread stops it wherever it happens to be. A file or setting it
@@ -92,7 +88,6 @@ namespace MyOPAC.Forms
             Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_Cancel_KeyDown(object sender, KeyEventArgs e)
         {
             // Escape with no modifier keys behaves like the cancel button. This matters because
@@ -101,7 +96,6 @@ namespace MyOPAC.Forms
                 btn_Cancel_Click(null, null);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmDataProcess_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
@@ -110,7 +104,6 @@ namespace MyOPAC.Forms
         /// Runs one named operation on a background thread. Callers fill the public fields first
         /// and, after the form closes, read _submit, _errorMessage and the data fields.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CallMethod(string methodName)
         {
             this._methodName = methodName;
@@ -200,7 +193,6 @@ namespace MyOPAC.Forms
             mainThread.Start();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CheckConnection(bool showMsg)
         {
             _displayText = "Đang kiểm tra kết nối...";
@@ -221,7 +213,6 @@ namespace MyOPAC.Forms
         /// read. If that column is present, the table must have at least one row, or the Rows[0]
         /// access throws.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private WebMethodResult CheckResult(DataTable dt, ref string errMsg)
         {
             if (dt.Columns.Contains("Exception"))
@@ -255,7 +246,6 @@ namespace MyOPAC.Forms
         /// This is the string-reply form of the same check. Any reply without a marker counts as
         /// OK.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private WebMethodResult CheckResult(string data, ref string errMsg)
         {
             if (data.Contains("[FAIL]"))
@@ -273,7 +263,6 @@ namespace MyOPAC.Forms
         }
 
         #region method
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ebookcirculation_Search()
         {
             try
@@ -348,7 +337,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void EbookCirculation_YourBooks()
         {
             try
@@ -408,7 +396,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmLogin_Login()
         {
             try
@@ -476,7 +463,6 @@ namespace MyOPAC.Forms
             _complete = true;            
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmMain_CheckNewVersion()
         {                      
             try
@@ -538,7 +524,6 @@ namespace MyOPAC.Forms
             _complete = true; 
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmSearchBook_GetDics()
         {
             try
@@ -578,7 +563,6 @@ namespace MyOPAC.Forms
             _complete = true;  
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void frmSearchBook_GetThesisDics()
         {
             try
@@ -618,7 +602,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetAllLibraries()
         {
             try
@@ -649,7 +632,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetBookDetail()
         {
             try
@@ -689,7 +671,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LibInfo_Campus()
         {
             try
@@ -716,7 +697,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LibInfo_Inventories()
         {
             try
@@ -741,7 +721,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoanEbook()
         {
             try
@@ -822,7 +801,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Magazines_GetList()
         {
             try
@@ -879,7 +857,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Magazines_GetTypes()
         {
             try
@@ -906,7 +883,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Magazines_GetYears()
         {
             try
@@ -933,7 +909,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Magazines_GetNumbers()
         {
             try
@@ -962,7 +937,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReaderInfo_UpdatePassword()
         {
             try
@@ -992,7 +966,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReaderInfo_CirculationHistory()
         {
             try
@@ -1029,7 +1002,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReaderInfo_DeleteData()
         {
             try
@@ -1074,7 +1046,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }        
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReaderInfo_Detail()
         {
             try
@@ -1101,7 +1072,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReturnEbook()
         {
             try
@@ -1142,7 +1112,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SearchBook_Search()
         {
             try
@@ -1201,7 +1170,6 @@ namespace MyOPAC.Forms
             _complete = true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SearchThesis_Search()
         {
             try
@@ -1280,7 +1248,6 @@ namespace MyOPAC.Forms
         /// Raised for the e-book download. This runs on a thread other than the UI thread, so it
         /// writes only fields.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void webClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             try
@@ -1308,7 +1275,6 @@ namespace MyOPAC.Forms
         /// <summary>
         /// Ends the loan's download: it is submitted only when the file arrived whole.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void webClient_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             if (e.Error != null)

@@ -14,7 +14,6 @@ namespace MyOPAC.UserControls
     {
         #region EbookCirculation
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawEbookCirculationContent()
         {
             try
@@ -93,7 +92,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                 return HTMLBlank;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReDrawEbookCirculationContent(int fromIndex)
         {
             try
@@ -181,7 +179,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         /// Builds one e-book row with its cover, title link, loan status, author and year. Title,
         /// author and year are HTML-encoded; the due date is inserted as returned.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string HtmlEbookCirculationItem(DataRow dr)
         {
             // RecordID is written unquoted into the JavaScript calls and is also converted to an
@@ -228,7 +225,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         #endregion
         #region SearchBook
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawSearchBookHeader()
         {
             try
@@ -260,7 +256,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                 return HTMLBlank;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawSearchBookFooter()
         {
             try
@@ -294,7 +289,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         /// Same layout as the e-book list but without a search box. Rows come from the SearchBook
         /// table.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawSearchBookContent()
         {
             try
@@ -353,7 +347,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                 return HTMLBlank;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReDrawSearchBookContent(int fromIndex)
         {
             try
@@ -428,7 +421,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         /// Shared row builder for book and thesis results, so both tables need the RecordID, Sort,
         /// Title, Author, PublishYear, TotalCopies and TotalFiles columns.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string HtmlSearchBookItem(DataRow dr)
         {
             string id = dr["RecordID"].ToString();
@@ -471,7 +463,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
 
         #region SearchThesis
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawSearchThesisHeader()
         {
             try
@@ -506,7 +497,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                 return HTMLBlank;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawSearchThesisFooter()
         {
             try
@@ -534,7 +524,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         }
 
         #region Content
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawSearchThesisContent()
         {
             try
@@ -593,7 +582,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
                 return HTMLBlank;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReDrawSearchThesisContent(int fromIndex)
         {
             try
@@ -664,7 +652,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         #endregion
 
         #region Magazines
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string DrawMagazinesHeader()
         {
             try

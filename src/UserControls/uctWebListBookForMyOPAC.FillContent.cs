@@ -3,7 +3,6 @@ using System.Data;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using myLib = MyOPAC.Data.Settings;
 using myDataSource = MyOPAC.Data.DataSources;
 using MyOPAC.Forms;
@@ -29,7 +28,6 @@ namespace MyOPAC.UserControls
             }
             return sb.ToString();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void FillContent()
         {
             if(_viewtype==ViewType.selectlibrary)
@@ -139,7 +137,6 @@ namespace MyOPAC.UserControls
             }
         }
                
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawLoginHeader()
         {
             try
@@ -168,7 +165,6 @@ namespace MyOPAC.UserControls
             return HTMLBlank;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawLoginContent()
         {
             try
@@ -212,7 +208,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
                 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawFooter()
         {
             try
@@ -237,7 +232,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawSelectLibraryHeader()
         {
             try
@@ -264,7 +258,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawSelectLibraryContent()
         {
             try
@@ -313,7 +306,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawMainHeader()
         {
             try
@@ -345,7 +337,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
        
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawMainFooter()
         {
             try
@@ -371,7 +362,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawMainContent()
         {
             try
@@ -438,7 +428,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
         }
         #region Draw Ebook Circulation
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawEbookCirculationHeader()
         {
             try
@@ -467,7 +456,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             return HTMLBlank;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawEbookCirculationFooter()
         {
             try

@@ -3,7 +3,6 @@ using System.Data;
 using System.Net;
 using System.Windows.Forms;
 using MyOPAC.Data;
-using System.Runtime.CompilerServices;
 
 namespace MyOPAC.UserControls
 {
@@ -26,7 +25,6 @@ namespace MyOPAC.UserControls
         /// through window.external, so the names BackToMain and SavedEbooks_Reload must match
         /// methods on the scripting object.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawSavedEbooksHeader()
         {
 		string ghtml;
@@ -58,7 +56,6 @@ namespace MyOPAC.UserControls
         /// blocks are numbered in the chosen sort order and carry detail, read and return actions
         /// keyed by the document ID.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawSavedEbooksContent()
         {
 		string ghtml;
@@ -142,7 +139,6 @@ namespace MyOPAC.UserControls
         /// currently in use, with the same mapping as the content page: "title", "author",
         /// otherwise newest.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawSavedEbooksFooter()
         {
 		string ghtml;
@@ -172,7 +168,6 @@ namespace MyOPAC.UserControls
         /// DocumentText so the window.external calls in the new page reach a live ScriptManager.
         /// Errors are swallowed, and the previous or blank page stays.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReDrawSavedEbooksContent()
         {
             try{
@@ -193,7 +188,6 @@ namespace MyOPAC.UserControls
         /// Top bar for the reader account view. Its refresh button calls ReaderInfo_Reload on the
         /// host.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawReaderInfoHeader()
         {
             string ghtml;
@@ -222,7 +216,6 @@ namespace MyOPAC.UserControls
         /// Footer with three account buttons. "Mượn trả" opens the loan history with argument 0,
         /// which is the same full redraw path as the menu link.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawReaderInfoFooter()
         {
             string ghtml;
@@ -255,7 +248,6 @@ namespace MyOPAC.UserControls
         /// Account menu page. The heading comes from pscsetting.ReaderLoginInfo() and is encoded
         /// like every other value. Each link calls a host method by name.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawReaderInfoContent()
         {
             string ghtml;
@@ -283,7 +275,6 @@ namespace MyOPAC.UserControls
         /// Library card page built from the first row of the ReaderInfo_Detail table. Only the
         /// first row is read, even if more are present.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawReaderInfoContent_Detail()
         {
             string ghtml;
@@ -350,7 +341,6 @@ namespace MyOPAC.UserControls
         /// password. Any other number leaves the browser on about:blank, because the navigation
         /// above has already happened.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReDrawReaderInfoContent(int page)
         {
             try
@@ -370,7 +360,6 @@ namespace MyOPAC.UserControls
         /// or 5. The count shown comes from CirculationHistory_Total, not from the number of rows
         /// loaded.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string DrawReaderInfoContent_CirculationHistory()
         {
             string ghtml;
@@ -439,7 +428,6 @@ namespace MyOPAC.UserControls
         /// fromIndex greater than 0 appends rows to the page already shown. fromIndex 0 or less
         /// rebuilds the whole history page.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReDrawReaderInfoContent_CirculationHistory(int fromIndex)
         {
             try
@@ -507,7 +495,6 @@ namespace MyOPAC.UserControls
         /// One table row for one loan. The list number is Sort + 1, so Sort 0 is shown as "1.". The
         /// copy ID is shown in upper case.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string HtmlCirculationHistoryItem(DataRow dr)
         {
             string ghtml = "";

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using System.Diagnostics;
@@ -18,7 +17,6 @@ namespace MyOPAC.UserControls {
     public partial class uctWebListBookForMyOPAC : UserControl {
         #region General Function
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static uctWebListBookForMyOPAC() {
             _viewtype = ViewType.main;
             _searchData = new Hashtable();
@@ -89,18 +87,15 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// object.
             /// </summary>
             uctWebListBookForMyOPAC mForm;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public ScriptManager(uctWebListBookForMyOPAC form) {
                 this.mForm = form;
             }
             /// <summary>
             /// Quay về trang chủ
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void BackToMain() {
                 me.LoadData(ViewType.main);
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void OpenPageContain(string method) {
                 // The name sent from the page must equal a ViewType name exactly, case included.
                 // With no match the current _viewtype is left as it was.
@@ -138,7 +133,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Mở trang web
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void OpenWebsite(string webUrl) {
                 try {
                     Uri uri;
@@ -159,7 +153,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Chọn thư viện để đăng nhập vào hệ thống
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SelectLibrary() {
                 try {
                     _viewtype = ViewType.selectlibrary;
@@ -172,7 +165,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// </summary>
             /// <param name="accountlogin"></param>
             /// <param name="accountpw"></param>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderLogin(string accountlogin, string accountpw) {
                 try {
                     // Only the hash built from the login and the password is handed on. The plain
@@ -206,7 +198,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// Chọn thư viện để đăng nhập vào hệ thống
             /// </summary>
             /// <param name="libraryId"></param>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void LoginWithLibrary(int libraryId) {
                 try {
                     // libraryId is an int, so the filter text is always a plain numeric
@@ -235,7 +226,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// Đăng xuất khỏi hệ thống
             /// </summary>
             /// <param name="askFirst">Thoát thao tác xóa xác nhận 0=solve;1=ask</param>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderLogout(int askFirst) {
                 try {
                     // Only 0 (log out at once) or 1 (ask first, and log out on Yes) act. Any other
@@ -258,7 +248,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm tài liệu sách điện tử
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void EbookCirculation_Search(string searchContent) {
                 try {
                     // Mode 1 is stored so that reopening the e-book page repeats a search rather
@@ -294,7 +283,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm tài liệu sách điện tử
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void EbookCirculation_YourBooks(string searchContent) {
                 try {
                     // Mode 0 marks the "your books" list, so reopening the page calls this method
@@ -325,7 +313,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm thêm tài liệu sách điện tử
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void EbookCirculation_SearchNext() {
                 try {
                     // The rows already loaded act as the offset of the next page. For example, 20
@@ -352,7 +339,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm thêm tài liệu sách điện tử
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void EbookCirculation_YourBookNext() {
                 try {
                     // Paging continues the "your books" query, using the stored search text and
@@ -377,7 +363,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Xem chi tiết tài liệu sách điện tử
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void EbookCirculation_Detail(int recordId) {
                 // The detail window is modal, so the script call returns only after it closes.
                 frmEbookCirculationDetail frm = new frmEbookCirculationDetail();
@@ -387,7 +372,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm tài liệu sách bìa cứng/bìa mềm
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SearchBook_Search() {
                 try {
 
@@ -442,7 +426,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm thêm tài liệu sách bìa cứng/bìa mềm
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SearchBook_SearchNext() {
                 // The query string must be rebuilt exactly as in SearchBook_Search, so the next
                 // page continues the same result set.
@@ -483,7 +466,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm luận văn - luận án
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SearchThesis_Search() {
                 try {
                     frmSearchBook frm = new frmSearchBook();
@@ -518,7 +500,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tìm kiếm thêm luận văn - luận án
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SearchThesis_SearchNext() {
                 try {
                     int CountExisted = OPAC_GetTable(SearchTable.SearchThesis).Rows.Count;
@@ -562,7 +543,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Danh mục báo - tạp chí theo loại đã chọn (0 = tất cả)
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void Magazines_GetList() {
                 try {
                     frmDataProcess frm = new frmDataProcess();
@@ -582,7 +562,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Danh mục báo - tạp chí của tất cả các loại
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void Magazines_GetAll() {
                 try {
                     OPAC_SetIntValue(SearchItem.Magazines_Types, 0);
@@ -593,7 +572,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Chọn loại báo - tạp chí
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void Magazines_SelectType() {
                 try {
                     frmDataProcess frm = new frmDataProcess();
@@ -620,7 +598,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Danh sách năm phát hành của báo - tạp chí, mở ngay năm mới nhất
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void Magazines_GetYears(int magazineId) {
                 try {
                     frmDataProcess frm = new frmDataProcess();
@@ -667,7 +644,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Chọn năm phát hành
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void Magazines_SelectYear() {
                 try {
                     me.cms_MagazineYears.Show(Control.MousePosition.X, Control.MousePosition.Y);
@@ -677,7 +653,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Quay về danh mục báo - tạp chí
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void Magazines_ReloadList() {
                 try {
                     me.ReDrawMagazinesContent_List();
@@ -688,7 +663,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Danh sách cơ sở của thư viện
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void LibInfo_Campus() {
                 try {
                     frmDataProcess frm = new frmDataProcess();
@@ -706,7 +680,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Danh sách kho tài liệu của thư viện
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void LibInfo_Inventories() {
                 try {
                     frmDataProcess frm = new frmDataProcess();
@@ -724,7 +697,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Quay về trang thông tin thư viện
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void LibInfo_Reload() {
                 try {
                     me.ReDrawLibInfoContent(1);
@@ -734,7 +706,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Xem chi tiết tài liệu sách bìa cứng/bìa mềm
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SearchBook_Detail(int recordId) {
                 frmSearchBookDetail frm = new frmSearchBookDetail();
                 frm.LoadData(recordId);
@@ -743,7 +714,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tải lại danh sách sách đã lưu
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedBooks_Reload() {
                 try {
                     me.ReDrawSavedBooksContent();
@@ -753,7 +723,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Chọn cách sắp xếp sách đã lưu, tài liệu số đã tải
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedBooks_Sort() {
                 try {
                     me.cms_SavedBookSort.Show(Control.MousePosition.X, Control.MousePosition.Y);
@@ -763,7 +732,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Xóa sách đã lưu
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedBook_Delete(int id) {
                 try {
                     SavedBooks.Delete(id);
@@ -774,7 +742,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Tải lại danh sách tài liệu số đã tải
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedEbooks_Reload() {
                 try {
                     me.ReDrawSavedEbooksContent();
@@ -784,7 +751,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Xem chi tiết tài liệu số đã tải
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedEbook_Detail(int docId) {
                 try {
                     frmSavedEbookDetail frm = new frmSavedEbookDetail();
@@ -798,7 +764,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Đọc tài liệu số đã tải bằng trình xem PDF của hệ thống
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedEbook_Read(int docId) {
                 try {
                     Documents doc = new Documents(docId);
@@ -818,7 +783,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Trả tài liệu số đã tải
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void SavedEbook_Return(int docId) {
                 try {
                     Documents doc = new Documents(docId);
@@ -841,7 +805,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Quay về trang tài khoản
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_Reload() {
                 try {
                     me.ReDrawReaderInfoContent(1);
@@ -851,7 +814,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Thông tin thẻ thư viện
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_Detail() {
                 try {
                     frmDataProcess frm = new frmDataProcess();
@@ -869,7 +831,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Lịch sử mượn trả (mode 0 = sách còn nợ, 2 = lịch sử mượn trả, 4 = tài liệu số đang mượn, 5 = lịch sử tài liệu số)
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_CirculationHistories(int mode) {
                 try {
                     OPAC_SetIntValue(SearchItem.CirculationHistory_Mode, mode);
@@ -896,7 +857,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Xem tiếp lịch sử mượn trả
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_CirculationHistoriesNext() {
                 try {
                     int CountExisted = OPAC_GetTable(SearchTable.CirculationHistory).Rows.Count;
@@ -918,7 +878,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Trang đổi mật mã
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_ChangePass() {
                 try {
                     me.ReDrawReaderInfoContent(4);
@@ -928,7 +887,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Đổi mật mã
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_UpdatePassword(string oldPass, string newPass, string newPassAgain) {
                 try {
                     if (string.IsNullOrEmpty(newPass) || newPass != newPassAgain) {
@@ -956,7 +914,6 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             /// <summary>
             /// Xóa toàn bộ dữ liệu, trở về như lần chạy đầu tiên
             /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReaderInfo_DeleteData() {
                 try {
                     if (ValriviaMessage.ShowQuestionNo("Xác nhận xóa toàn bộ dữ liệu ?") != MsgResult.Yes) return;
