@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MyOPAC.Data;
 
@@ -467,9 +464,6 @@ function SearchBookKeyDown(event) {    if (event.keyCode == 13) {SearchBooks();r
         {
             try
             {
-                // website
-                string website = Data.Settings.GetSettingValue("WebsiteUrl");
-
                 string html = string.Empty;
 
                 // Thesis header, the same as the book header except that the search icon calls

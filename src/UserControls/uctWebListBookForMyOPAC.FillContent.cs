@@ -3,8 +3,7 @@ using System.Data;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
-using myLib = MyOPAC.Data.Settings;
-using myDataSource = MyOPAC.Data.DataSources;
+using MyOPAC.Data;
 using MyOPAC.Forms;
 
 namespace MyOPAC.UserControls
@@ -144,7 +143,7 @@ namespace MyOPAC.UserControls
                 string result = string.Empty;
                 // ReaderLogout is called here with 0, while the logged-in headers call it with 1.
                 // The host tells the two callers apart by this argument.
-                result = result = @"
+                result = @"
 <html xmlns=""http://www.w3.org/1999/xhtml"">
 <head><meta http-equiv=""Content-Type"" content=""text/html; charset=utf-8"" />
 "+GetCSS3+@"
@@ -183,11 +182,11 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
 <body oncontextmenu='return false;'>
   <div class='wrapper'>
     <div class='login_ybook'>
-      <h3>" + WebUtility.HtmlEncode(myLib.GetSettingValue("LibraryName")) + " (" + WebUtility.HtmlEncode(myLib.GetSettingValue("LibraryAlias")) + @")&nbsp<a href='javascript:void();' onclick='window.external.SelectLibrary();'><img src='file:///" + Application.StartupPath + @"\layout\cir_list.png'/></a>
+      <h3>" + WebUtility.HtmlEncode(Settings.GetSettingValue("LibraryName")) + " (" + WebUtility.HtmlEncode(Settings.GetSettingValue("LibraryAlias")) + @")&nbsp<a href='javascript:void();' onclick='window.external.SelectLibrary();'><img src='file:///" + Application.StartupPath + @"\layout\cir_list.png'/></a>
       </h3>
       <div style='clear:both;padding-left:25px'>
         <div style='float:left;text-align:right;width:135px;padding:5px 10px 2px 10px; font-weight:bold;color:#333;'>Tên đăng nhập:&nbsp;</div>
-        <div style='float:left;padding:2px 0px 2px 0px'><input type='text' id='txtUsername' onkeydown='return LoginKeyDown(event);' style='width:150px; background: transparent url('') no-repeat center center;border: none; width:200px' value=""" + WebUtility.HtmlEncode(myLib.GetSettingValue("CardNumber")) + @"""></div>
+        <div style='float:left;padding:2px 0px 2px 0px'><input type='text' id='txtUsername' onkeydown='return LoginKeyDown(event);' style='width:150px; background: transparent url('') no-repeat center center;border: none; width:200px' value=""" + WebUtility.HtmlEncode(Settings.GetSettingValue("CardNumber")) + @"""></div>
       </div>
       <div style='clear:both;padding-left:25px'>
         <div style='float:left;text-align:right;width:135px;padding:5px 10px 2px 10px; font-weight:bold;color:#333;'>Mật mã:&nbsp;</div>
@@ -313,7 +312,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                 string result = string.Empty;
                 // The title links to the website only when a URL is configured. An empty setting
                 // renders plain text.
-                string _site = myLib.GetSettingValue("WebsiteUrl");
+                string _site = Settings.GetSettingValue("WebsiteUrl");
                 result = @"
 <html xmlns=""http://www.w3.org/1999/xhtml"">
 <head><meta http-equiv=""Content-Type"" content=""text/html; charset=utf-8"" />
@@ -324,7 +323,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
     <div class='bg_topic'>
       <div class='home'><a href='javascript:void();' onclick='window.external.BackToMain();'><img src='file:///" + Application.StartupPath + @"\layout\home.png'/></a></div>
       <div class='logo' style='padding-top:13px'><a href='javascript:void();' style='font:14px Arial, Helvetica, sans-serif;color:#fff; text-decoration:none; font-weight:bold;'"
-+ (string.IsNullOrEmpty(_site) ? "" : " onclick='window.external.OpenWebsite(\"" + EncodeJsStringInAttribute(_site) + "\");'") + ">" + WebUtility.HtmlEncode(myLib.GetSettingValue("LibraryName").ToUpper())
++ (string.IsNullOrEmpty(_site) ? "" : " onclick='window.external.OpenWebsite(\"" + EncodeJsStringInAttribute(_site) + "\");'") + ">" + WebUtility.HtmlEncode(Settings.GetSettingValue("LibraryName").ToUpper())
 + @"</a></div>
       <div class='menu'><a href='javascript:void();' onclick='window.external.ReaderLogout(1);'><img src='file:///" + Application.StartupPath + @"\layout\cir_user.png'/></a></div>
     </div>
@@ -367,12 +366,12 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
             try
             {
                 //Với thư viện có mã 3: đổi tên một số chức năng và ẩn các chức năng không dùng
-                if (myLib.GetSettingValue("LibraryID") == "3")
+                if (Settings.GetSettingValue("LibraryID") == "3")
                 {
                     // These edits change the shared _dtFunctions table in place. They stay in
                     // effect for every later page that reads it, including headers that take their
                     // titles from the same table.
-                    foreach (DataRow r in myDataSource._dtFunctions.Rows)
+                    foreach (DataRow r in DataSources._dtFunctions.Rows)
                     {
                         if (r["ID"].ToString() == "savedbooks") r["TextDisplay"] = "Giỏ tài liệu";
                         if (r["ID"].ToString() == "savedebooks") r["TextDisplay"] = "Tài liệu đang mượn";
@@ -389,10 +388,10 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
 </head>";
                 result += @"
 <body oncontextmenu='return false;'>";
-                string hmtl = string.Empty;
+                string tiles = string.Empty;
                 // Tiles are ordered by Sort, and only rows with ShowMe=1 are kept. Rows hidden
                 // above are dropped here.
-                DataView dv = new DataView(myDataSource._dtFunctions);
+                DataView dv = new DataView(DataSources._dtFunctions);
                 dv.Sort = "Sort";
                 dv.RowFilter = "ShowMe=1";
                 foreach (DataRowView r in dv)
@@ -400,17 +399,17 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
                     int Sort = Convert.ToInt32(r["Sort"].ToString());
                     // The cell9 container is opened only by the tile whose Sort is 1. It is closed
                     // after the loop, so all tiles share one container.
-                    if (Sort - 1 == 0) hmtl += (hmtl == "" ? "" : "</div>") + "<div class='cell9'>";
+                    if (Sort - 1 == 0) tiles += (tiles == "" ? "" : "</div>") + "<div class='cell9'>";
                     // The tile column class comes from Sort modulo 3, with 0 mapped to 3. Example:
                     // Sort 4 gives c1, Sort 5 gives c2, and Sort 6 gives c3.
-                    hmtl += "<div class='c" + Convert.ToString(Sort % 3 > 0 ? Sort % 3 : 3) + @"'><a href='javascript:void(0);' onclick='window.external.OpenPageContain(""" +
+                    tiles += "<div class='c" + Convert.ToString(Sort % 3 > 0 ? Sort % 3 : 3) + @"'><a href='javascript:void(0);' onclick='window.external.OpenPageContain(""" +
                     r["ID"].ToString() + @"""" + @");'><img style='width:128px; height:128px; border:0' src='file:///" +
                     Application.StartupPath + @"\objects\" + r["ImageFile"].ToString() + @"'/><span>" + WebUtility.HtmlEncode(r["TextDisplay"].ToString()) + @"</span></a></div>";
                 }
                 // The container is closed only if at least one tile was written. No tiles means an
                 // empty body.
-                hmtl += string.IsNullOrEmpty(hmtl) ? "" : "</div>";
-                result += hmtl;
+                tiles += string.IsNullOrEmpty(tiles) ? "" : "</div>";
+                result += tiles;
                 result += @"
 
 </body>
@@ -443,7 +442,7 @@ function LoginKeyDown(event) {    if (event.keyCode == 13) {loginClick();return 
     <div class='bg_topic'>
       <div class='home'><a href='javascript:void();' onclick='window.external.BackToMain();'><img src='file:///" + Application.StartupPath + @"\layout\home.png'/></a></div>
       <div class='logo' style='padding-top:13px'><a href='javascript:void();' style='font:14px Arial, Helvetica, sans-serif;color:#fff; text-decoration:none; font-weight:bold;'>"
-      + WebUtility.HtmlEncode(myDataSource.GetFunctionById(_viewtype.ToString()).TextDisplay)
+      + WebUtility.HtmlEncode(DataSources.GetFunctionById(_viewtype.ToString()).TextDisplay)
       + @"</a></div>
       <div class='menu'><a href='javascript:void();' onclick='window.external.ReaderLogout(1);'><img src='file:///" + Application.StartupPath + @"\layout\cir_user.png'/></a></div>
     </div>

@@ -283,8 +283,6 @@ namespace MyOPAC.UserControls
                 html = string.Empty;
 
                 #region Html
-                string weburl = Settings.GetSettingValue("WebsiteUrl");
-
                 html += "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">";
                 html += "\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />";
                 html += "\n" + this.GetCSS3;
@@ -449,7 +447,7 @@ namespace MyOPAC.UserControls
                 html += "\n  <div class='wrapper'>";
                 html += "\n    <div class='footer'>";
                 html += "\n      <div style='float:left;width:65%;padding-top:10px;'>&nbsp;<a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#004080;'>";
-                html += "" + HtmlText(pscsetting.ReaderLoginInfo());
+                html += HtmlText(pscsetting.ReaderLoginInfo());
                 html += "</a></div>";
                 html += "\n      <p style='text-align:right'><a href='javascript:void();' style='font:13px Arial, Helvetica, sans-serif;text-decoration:none; color:#9a9a9a;' onclick='window.external.OpenWebsite(\"http://vendor.example/\");'>Phát triển bởi VALRIVIA - 2015</a>&nbsp;&nbsp;&nbsp;</p>";
                 html += "\n    </div>";
@@ -499,8 +497,6 @@ namespace MyOPAC.UserControls
                 html = string.Empty;
 
                 #region Html
-                string weburl = Settings.GetSettingValue("WebsiteUrl");
-
                 html += "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">";
                 html += "\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />";
                 html += "\n" + this.GetCSS3;
@@ -581,7 +577,7 @@ namespace MyOPAC.UserControls
                         html += "    <a href='javascript:void();' onclick='window.external.SearchBook_Detail(" + RecordId + ");'>" + Convert.ToString(p) + ". " + WebUtility.HtmlEncode(row["Title"].ToString()) + (hasFile ? "&nbsp;<img src='file:///" + Application.StartupPath + "\\layout\\havefile.png'/>" : "") + (hasBook ? "&nbsp;<img src='file:///" + Application.StartupPath + "\\layout\\havebook.png'/>" : "") + "</a>&nbsp;<a href='javascript:void();' style='font:11px Arial, Helvetica, sans-serif;color:#ff0000;' onclick='window.external.SavedBook_Delete(" + row["ID"].ToString() + ");'>[xóa]</a>";
                         if (doc.ID > 0)
                         {
-                            html += "<p><span style='font:11px Arial, Helvetica, sans-serif;color:#ff0000;'>Đang mượn, hạn trả " + WebUtility.HtmlEncode(Convert.ToString(doc.ReadingTo)) + "</span></p>";
+                            html += "<p><span style='font:11px Arial, Helvetica, sans-serif;color:#ff0000;'>Đang mượn, hạn trả " + WebUtility.HtmlEncode(doc.ReadingTo) + "</span></p>";
                         }
                         if (row["Author"].ToString() != string.Empty) html += "    <p>Tác giả: " + WebUtility.HtmlEncode(row["Author"].ToString()) + "</p>";
                         if (row["Publisher"].ToString() != string.Empty) html += "    <p>Xuất bản: " + WebUtility.HtmlEncode(row["Publisher"].ToString()) + "</p>";

@@ -31,7 +31,6 @@ namespace MyOPAC.UserControls
         try
         {
             ghtml = string.Empty;
-            string Statement = Settings.GetSettingValue("WebsiteUrl");
             ghtml = ghtml
                 + "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />\n"
                 + GetCSS3 
@@ -96,9 +95,9 @@ namespace MyOPAC.UserControls
                         // A local cover image is looked up as "<LibraryID>_<RecordID>.jpg" under
                         // Images. When that file is missing, the shared no_image picture is used
                         // so every entry still has an image of the same size.
-                        string dummpy = System.IO.Path.Combine(Application.StartupPath, "Images\\" + Settings.GetSettingValue("LibraryID") + "_" + recordId + ".jpg");
-                        if(!System.IO.File.Exists(dummpy)) dummpy = "file:///" + Application.StartupPath + "\\layout\\no_image.jpg";
-                        else dummpy = "file:///" + System.Windows.Forms.Application.StartupPath + "\\Images\\" + Settings.GetSettingValue("LibraryID") + "_" + recordId + ".jpg";
+                        string imagePath = System.IO.Path.Combine(Application.StartupPath, "Images\\" + Settings.GetSettingValue("LibraryID") + "_" + recordId + ".jpg");
+                        if(!System.IO.File.Exists(imagePath)) imagePath = "file:///" + Application.StartupPath + "\\layout\\no_image.jpg";
+                        else imagePath = "file:///" + System.Windows.Forms.Application.StartupPath + "\\Images\\" + Settings.GetSettingValue("LibraryID") + "_" + recordId + ".jpg";
 
                         // Each row is reloaded as a full Documents object by its ID. The title,
                         // author, year and due date come from that object, not from the listed
@@ -106,7 +105,7 @@ namespace MyOPAC.UserControls
                         Documents doc = new Documents(Convert.ToInt32(dr["ID"].ToString()));
                         ghtml = ghtml + "<div class='tt_sach'>"
                             + "  <div class='img_sach'><a href='javascript:void();' onclick='window.external.SavedEbook_Detail("+doc.ID.ToString()
-                            + ");'><img style='width:75px;height:100px;' src='" + dummpy + "' /></a></div>"
+                            + ");'><img style='width:75px;height:100px;' src='" + imagePath + "' /></a></div>"
                             +"  <div class='name_sach'>"
                             +"    <a href='javascript:void();' onclick='window.external.SavedEbook_Detail(" + doc.ID.ToString() + ");'>" + Convert.ToString(stt) + ". " + HtmlText(doc.Marc_Title) + "</a>";
                         // The due date is always shown, even when empty. Author and year below are
@@ -194,8 +193,7 @@ namespace MyOPAC.UserControls
             try
             {
                 ghtml = string.Empty;
-                string Statement = Settings.GetSettingValue("WebsiteUrl");
-                ghtml = ghtml
+                    ghtml = ghtml
                               + "\n<html xmlns=\"http://www.w3.org/1999/xhtml\">\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />\n"
                               + GetCSS3
                               + "\n</head>\n<body oncontextmenu='return false;'>\n  <div class='wrapper'>\n    <div class='bg_topic'>\n      <div class='home'><a href='javascript:void();' onclick='window.external.BackToMain();'><img src='file:///"
@@ -468,15 +466,15 @@ namespace MyOPAC.UserControls
                     // The text from the start of the "more" block up to the end marker is replaced
                     // by the new rows. If either marker is missing, a warning is shown and the
                     // page is left untouched.
-                    int a = body.IndexOf("<div class='tt_sach' id='pnNextRecords'>");
-                    if (a < 0) { ValriviaMessage.ShowWarning("Not found index 1!"); return; }
+                    int start = body.IndexOf("<div class='tt_sach' id='pnNextRecords'>");
+                    if (start < 0) { ValriviaMessage.ShowWarning("Not found index 1!"); return; }
                     // The search for the end marker starts at the "more" block, so an earlier
                     // marker with the same id cannot be matched.
-                    int b = body.IndexOf("<div id='pnEndNextRecords'/>", a);
-                    if (b < 0) { ValriviaMessage.ShowWarning("Not found index 2!"); return; }
+                    int end = body.IndexOf("<div id='pnEndNextRecords'/>", start);
+                    if (end < 0) { ValriviaMessage.ShowWarning("Not found index 2!"); return; }
                     // String.Replace replaces every occurrence of this exact text in the page, not
-                    // only the one found at position a.
-                    string body1 = body.Replace(body.Substring(a, b - a), ghtml);
+                    // only the one found at position start.
+                    string body1 = body.Replace(body.Substring(start, end - start), ghtml);
                     wbr_Books.DocumentText = body1;
                     
                 }

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using MyOPAC.Data;
 using System.Data;
 using System.Collections;
-using MyOPAC.UserControls;
 using System.Threading;
 
 namespace MyOPAC.UserControls
