@@ -1,4 +1,3 @@
-using System.Linq;
 
 using System.Data;
 
@@ -19,14 +18,9 @@ namespace MyOPAC.Data
         {
             this.DocumentID = 0;
             this.PageNumber = 0;
-            this.DocumentID = 0;
-            this.PageNumber = 0;
-
         }
         public Bookmarks(int documentId, int pageNumber)
         {
-            this.DocumentID = 0;
-            this.PageNumber = 0;
             this.DocumentID = documentId;
             this.PageNumber = pageNumber;
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 
 using System.IO;
 using System.Data;
@@ -8,8 +7,6 @@ using System.Xml;
 
 using PDFViewer;
 
-using MyOPAC.Data;
-using MyOPAC.Properties;
 
 namespace MyOPAC.Data
 {
@@ -126,8 +123,6 @@ namespace MyOPAC.Data
         /// <returns>Thong tin chuc nang</returns>
         public static eFunctions GetFunctionById(string id)
         {
-            eFunctions ef = new eFunctions();
-
             // Single quotes are doubled so an ID containing one cannot break the Select filter; a
             // null ID becomes an empty string and simply matches nothing.
             DataRow[] drs = _dtFunctions.Select("ID='" + (id ?? string.Empty).Replace("'", "''") + "'");

@@ -36,31 +36,9 @@ namespace MyOPAC.Data
             ReaderID = 0;
             RecordID = 0;
             RecordDocumentID = 0;
-
-
-            ID = 0;
-            FileName = string.Empty;
-            Marc = string.Empty;
-            GroupID = 0;
-            DocKey = string.Empty;
-            LibraryID = 0;
-            ReaderID = 0;
-            RecordID = 0;
-            RecordDocumentID = 0;
         }
         public Documents(int id, string filename, string marc, int groupid, string dockey, string readingenddate, int libraryid, int readerid, int recordid, int recorddocumentid)
         {
-            ID = 0;
-            FileName = string.Empty;
-            Marc = string.Empty;
-            GroupID = 0;
-            DocKey = string.Empty;
-            ReadingEndDate = string.Empty;
-            LibraryID = 0;
-            ReaderID = 0;
-            RecordID = 0;
-            RecordDocumentID = 0;
-
             ID = id;
             FileName = filename;
             Marc = marc;
@@ -260,7 +238,7 @@ namespace MyOPAC.Data
                 DataRow[] drDocs = CommonFunctions._dsData.Tables["Documents"].Select("ID=" + docid.ToString());
                 if (drDocs.Length > 0)
                 {
-                    string FileName = Path.Combine(Application.StartupPath, "Documents\\" + drDocs[0]["FileName"].ToString());
+                    string filePath = Path.Combine(Application.StartupPath, "Documents\\" + drDocs[0]["FileName"].ToString());
 
                     // The row is deleted and the bookmarks are cleared before the data file is
                     // saved, so the record goes even if removing the files below fails.
@@ -271,15 +249,15 @@ namespace MyOPAC.Data
                     
                     DataSources.SaveDataFile();
 
-                    if (File.Exists(FileName))
+                    if (File.Exists(filePath))
                     {
                         try
                         {
                             // This opens the file as a probe so that a lock held by another handle
                             // shows up before File.Delete. An exception here is swallowed, and the
                             // delete still runs.
-                            File.OpenRead(FileName).Close();
-                            File.OpenRead(FileName).Dispose();
+                            File.OpenRead(filePath).Close();
+                            File.OpenRead(filePath).Dispose();
                         }
                         catch
                         {
@@ -289,23 +267,23 @@ namespace MyOPAC.Data
 
                     // If the file is still in use, this throws, and the catch below turns it into
                     // the restart warning. The cover image is then left on disk.
-                    File.Delete(FileName);
+                    File.Delete(filePath);
 
 
                     // Cover images are stored by document ID, not by file name.
-                    FileName = Path.Combine(Application.StartupPath, "Images\\" + docid.ToString() + ".jpg");
-                    if (File.Exists(FileName))
+                    filePath = Path.Combine(Application.StartupPath, "Images\\" + docid.ToString() + ".jpg");
+                    if (File.Exists(filePath))
                     {
                         try
                         {
-                            File.OpenRead(FileName).Dispose();
+                            File.OpenRead(filePath).Dispose();
                         }
                         catch
                         {
 
                         }
                     }
-                    File.Delete(FileName);
+                    File.Delete(filePath);
                 }
 
             }

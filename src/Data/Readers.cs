@@ -27,11 +27,6 @@ namespace MyOPAC.Data
         }
         public Readers(int readerId,string cardNumber,string readerName,string pw)
         {
-            ReaderID = 0;
-            CardNumber = string.Empty;
-            ReaderName = string.Empty;
-            PW = string.Empty;
-
             ReaderID=readerId;
             CardNumber=cardNumber;
             ReaderName=readerName;

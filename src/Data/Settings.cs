@@ -18,8 +18,6 @@ namespace MyOPAC.Data
         }
         public Settings(string name, string value)
         {
-            SettingName = String.Empty;
-            SettingStringValue = String.Empty;
             SettingName = name;
             SettingStringValue = value;
 
@@ -81,10 +79,10 @@ namespace MyOPAC.Data
         {
             try
             {
-                DateTime dd = DateTime.Now;
+                DateTime now = DateTime.Now;
                 // Day, month and hour are padded to two digits, minutes and seconds are not, e.g.
                 // 5 March 2024 09:07:03 gives "05-03-2024 09:7:3".
-                string lastLogin = dd.Day.ToString().PadLeft(2,'0') + "-" + dd.Month.ToString().PadLeft(2,'0') + "-" + dd.Year.ToString() + " " + dd.Hour.ToString().PadLeft(2,'0') + ":" + dd.Minute.ToString() + ":" + dd.Second.ToString();
+                string lastLogin = now.Day.ToString().PadLeft(2,'0') + "-" + now.Month.ToString().PadLeft(2,'0') + "-" + now.Year.ToString() + " " + now.Hour.ToString().PadLeft(2,'0') + ":" + now.Minute.ToString() + ":" + now.Second.ToString();
                 Settings s = new Settings("LastLogin",lastLogin);
                 s.Insert();
             }

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using MyOPAC.Data;
-using System.Windows.Forms;
 
 namespace MyOPAC.Data
 {
