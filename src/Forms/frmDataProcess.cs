@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using System.Net;
 using System.Threading;
@@ -56,7 +55,6 @@ namespace MyOPAC.Forms
 
         private Thread mainThread;
         private WebClient webClient = new WebClient();
-        private int _countInterval = 0;
 
         public frmDataProcess()
         {
@@ -65,8 +63,6 @@ namespace MyOPAC.Forms
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            _countInterval++;
-
             // The worker thread only writes _displayText. This UI-thread tick copies the text into
             // the label, because the label must not be touched from the worker.
             if (_displayText != string.Empty)
@@ -437,22 +433,17 @@ namespace MyOPAC.Forms
 
                 // The reader's id, card number, name and password are saved to local settings.
                 // Later calls read ReaderID from those settings.
-                Settings newSetting1 = new Settings("ReaderID", rd.ReaderID.ToString());
-                newSetting1.Insert();
+                new Settings("ReaderID", rd.ReaderID.ToString()).Insert();
 
-                Settings newSetting2 = new Settings("CardNumber", rd.CardNumber);
-                newSetting2.Insert();
+                new Settings("CardNumber", rd.CardNumber).Insert();
 
-                Settings newSetting3 = new Settings("ReaderName", rd.ReaderName);
-                newSetting3.Insert();
+                new Settings("ReaderName", rd.ReaderName).Insert();
 
-                Settings newSetting4 = new Settings("ReaderPW", rd.PW);
-                newSetting4.Insert();
+                new Settings("ReaderPW", rd.PW).Insert();
 
                 // The in-memory current reader is replaced after the settings are saved. The loan
                 // and return code use this object's id and password.
                 pscsetting._currentReader = rd; 
-                pscsetting._currentReader.PW = rd.PW;
                 _submit = true;
             }
             catch (Exception ex)            

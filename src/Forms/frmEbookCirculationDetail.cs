@@ -5,7 +5,6 @@ using System.Net;
 using System.Data;
 using MyOPAC.Data;
 using System.Threading;
-using Microsoft.Win32;
 
 
 namespace MyOPAC.Forms

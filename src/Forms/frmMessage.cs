@@ -348,9 +348,9 @@ namespace MyOPAC.Forms
         private void btn_ViewError_Click(object sender, EventArgs e)
         {
             // Each click opens a new modal error list, which blocks this dialog until it closes.
-            frmViewErrors FRM = new frmViewErrors();
-            FRM.ShowDialog();
-            FRM.Dispose();
+            frmViewErrors frm = new frmViewErrors();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -1,14 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
-using System.Data.SqlClient;
 using System.Runtime.InteropServices;
-using MyOPAC;
-using MyOPAC.Forms;
 
 namespace MyOPAC.Forms
 {
@@ -359,7 +353,7 @@ namespace MyOPAC.Forms
             // Escape with no modifier closes the window. The handler is attached to all three
             // browsers because keyboard focus usually sits inside one of them rather than on the
             // form.
-            if (e.Modifiers == 0 && e.KeyCode == System.Windows.Forms.Keys.Escape) Close();
+            if (e.Modifiers == Keys.None && e.KeyCode == System.Windows.Forms.Keys.Escape) Close();
         }
 
         protected override void Dispose(bool disposing)

@@ -269,7 +269,7 @@ namespace MyOPAC.Forms
         /// </summary>
         private void TestKey(object sender, KeyEventArgs e)
         {
-            if (e.Modifiers == 0 && e.KeyCode == Keys.Escape)
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape)
                 btn_Close_Click(null, null);
         }
 
@@ -280,7 +280,7 @@ namespace MyOPAC.Forms
         /// </summary>
         private void SearchKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Modifiers == 0 && e.KeyCode == Keys.Enter)
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Enter)
                 btn_Search_Click(null, null);
             else
                 TestKey(sender, e);

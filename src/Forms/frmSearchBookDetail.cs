@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -36,7 +35,6 @@ namespace MyOPAC.Forms
         {
             get
             {
-                int bodyWidth = wbr_Content.Width;
                 string strCSS = "<style type='text/css'>\n" +
                 " *{margin:0px; padding:0px;}\n" +
                 " body{background:#ececec;}\n" +
@@ -384,18 +382,18 @@ namespace MyOPAC.Forms
             {
                 try
                 {
-                    int readerBookID = 0;
+                    int recordDocumentId = 0;
                     if (frmSearchBookDetail.me._dsData.Tables["RecordDocuments"].Rows.Count > 0)
-                        readerBookID = Convert.ToInt32(frmSearchBookDetail.me._dsData.Tables["RecordDocuments"].Rows[0]["RecordDocumentID"].ToString());
+                        recordDocumentId = Convert.ToInt32(frmSearchBookDetail.me._dsData.Tables["RecordDocuments"].Rows[0]["RecordDocumentID"].ToString());
                     // If there is no document row or its id is 0, the method does nothing.
-                    if (readerBookID == 0) return;
+                    if (recordDocumentId == 0) return;
                     Documents documents = Documents.GetByRecordId(frmSearchBookDetail.me._recordId);
                     // It also returns without asking when no loan exists. Confirmation is asked
                     // only when documents.AllowRead is set; otherwise the return goes ahead
                     // without a prompt.
                     if (documents.ID == 0 || (documents.AllowRead && ValriviaMessage.ShowQuestion("Xác nhận trả tài liệu này ?") == MsgResult.No)) return;
                     frmDataProcess frm = new frmDataProcess();
-                    frm._num1 = readerBookID;
+                    frm._num1 = recordDocumentId;
                     frm._num2 = documents.RecordID;
                     frm.CallMethod("ReturnEbook");
                     frm.ShowDialog();
@@ -499,7 +497,7 @@ namespace MyOPAC.Forms
         /// </summary>
         private void TestKey(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.Modifiers == 0 && e.KeyCode == Keys.Escape) Close();
+            if (e.Modifiers == Keys.None && e.KeyCode == Keys.Escape) Close();
         }
         #endregion
 

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using MyOPAC.Data;
 
