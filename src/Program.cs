@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MyOPAC.Forms;
-using PDFViewer;
 namespace MyOPAC
 {
     static class Program
